@@ -1,0 +1,30 @@
+using System;
+using Microsoft.Office.Interop.Outlook;
+using Office = Microsoft.Office.Core;
+using System.Windows.Forms;
+using AyaNovaOL;
+
+namespace A
+{
+    /// <summary>
+    /// Base for wrappers; each gets a new Guid that DoClosed passes to WrapperClosed subscribers.
+    /// </summary>
+    internal abstract class CB
+    {
+        public event global::AyaNovaOL.WrapperClosedDelegate WrapperClosed;
+        public CB()
+        {
+            WrapperId = Guid.NewGuid();
+        }
+
+        public Guid WrapperId{get; private set;}
+        protected void DoClosed()
+        {
+            if (WrapperClosed != null)
+            {
+                WrapperClosed( WrapperId );
+            }
+        }
+    }
+
+}
