@@ -174,9 +174,9 @@ namespace A
                     try
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                        // True here for the folder command; the selected-contact command passes
-                        // false.
-                        objExport.DoExport(true, this.Parent);
+                        // False here for the folder command (bSelectedOnly); the selected-contact
+                        // command passes true.
+                        objExport.DoExport(false, this.Parent);
                         Util.d("btnExportContactsInFolder_Click");
                     }
                     catch (Exception ex)
@@ -225,13 +225,13 @@ namespace A
                         choose.Dispose();
                         break;
                     }
-                    ContactImportExport objImport = new ContactImportExport();
+                    SaveAsAyaNovaOL objImport = new SaveAsAyaNovaOL();
                     try
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                         // True with the chosen ID list here; the selected-contact command passes
                         // false and a null list.
-                        bool resultImport = objImport.ImportOneOrSome(true, this.Parent.CurrentFolder, choose.SelectedObjectType, choose.SelectedVendorType, lister.SelectedIDList);
+                        bool resultImport = objImport.Save(true, this.Parent.CurrentFolder, choose.SelectedObjectType, choose.SelectedVendorType, lister.SelectedIDList);
                     }
                     catch (Exception ex)
                     {
@@ -273,7 +273,7 @@ namespace A
                     try
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                        bool resultExport = objExport.DoExport(false, this.Parent);
+                        bool resultExport = objExport.DoExport(true, this.Parent);
                         Util.d("btnExportSelectedContact_Click");
                     }
                     catch (Exception ex)
@@ -309,11 +309,11 @@ namespace A
                     }
                     else
                     {
-                        BusyImporting objBusy = new BusyImporting(this.Parent.Application, Util.PNG);
+                        OutlookCalendarSync objBusy = new OutlookCalendarSync(this.Parent.Application, Util.fr);
                         try
                         {
                             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                            objBusy.Import(false);
+                            objBusy.SyncAppointments(false);
                             Cursor.Current = Cursors.Default;
                             Util.d("btnImportSelectedContact_Click");
                         }
@@ -336,13 +336,13 @@ namespace A
                         lister.Dispose();
                         break;
                     }
-                    ContactImportExport objImport = new ContactImportExport();
+                    SaveAsAyaNovaOL objImport = new SaveAsAyaNovaOL();
                     try
                     {
                         System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                         // Null ID list with false, unlike the folder import, which passes the IDs
                         // picked in SelectAyaNovaContacts.
-                        bool resultImport = objImport.ImportOneOrSome(false, this.Parent.CurrentFolder, lister.SelectedObjectType, lister.SelectedVendorType, null);
+                        bool resultImport = objImport.Save(false, this.Parent.CurrentFolder, lister.SelectedObjectType, lister.SelectedVendorType, null);
                     }
                     catch (Exception ex)
                     {

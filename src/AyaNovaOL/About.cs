@@ -102,7 +102,7 @@ namespace AyaNovaOL
             // cmdOK
             // 
             this.cmdOK.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.cmdOK.Image = global::AyaNovaOL.Resource.OK24;
+            this.cmdOK.Image = global::AyaNovaOL.Properties.Resources.OK24;
             this.cmdOK.Location = new System.Drawing.Point(404, 89);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(56, 35);
@@ -111,7 +111,7 @@ namespace AyaNovaOL
             // 
             // picture
             // 
-            this.picture.Image = global::AyaNovaOL.Resource.AyaNovaOLI64;
+            this.picture.Image = global::AyaNovaOL.Properties.Resources.AyaNovaOLI64;
             this.picture.Location = new System.Drawing.Point(12, 12);
             this.picture.Name = "picture";
             this.picture.Size = new System.Drawing.Size(65, 65);

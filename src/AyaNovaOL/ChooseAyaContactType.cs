@@ -85,18 +85,19 @@ namespace AyaNovaOL
 
         private void frmDefaultContactType_Load(object sender, EventArgs e)
         {
-            // Items are added in this order, and Vendor is preselected below.
+            // Items are added in this order, the same as the export options, and the first is
+            // preselected below.
             var vt =
-                cmbVendorType.Items.Add(VendorTypes.Vendor,
+                cmbVendorType.Items.Add(VendorTypes.Dealer,
                     Util.fr.GetLocalizedText(StringTable.Get(307)));
             var mfgitem =
                 cmbVendorType.Items.Add(VendorTypes.Manufacturer, Util.fr.GetLocalizedText(StringTable.Get(380)));
             var suppitem =
-                cmbVendorType.Items.Add(VendorTypes.Supplier, Util.fr.GetLocalizedText(StringTable.Get(443)));
+                cmbVendorType.Items.Add(VendorTypes.Leasing, Util.fr.GetLocalizedText(StringTable.Get(443)));
             var outsideitem =
-                cmbVendorType.Items.Add(VendorTypes.OutsideService,
+                cmbVendorType.Items.Add(VendorTypes.Vendor,
                     Util.fr.GetLocalizedText(StringTable.Get(518)));
-            var insideitem = cmbVendorType.Items.Add(VendorTypes.InsideService,
+            var insideitem = cmbVendorType.Items.Add(VendorTypes.Shipping,
                 Util.fr.GetLocalizedText(StringTable.Get(599)));
             cmbVendorType.SelectedItem = vt;
             // Runs after the combo is filled.
@@ -143,7 +144,7 @@ namespace AyaNovaOL
             // 
             // cmdToClient
             // 
-            this.cmdToClient.Image = global::AyaNovaOL.Resource.Client32;
+            this.cmdToClient.Image = global::AyaNovaOL.Properties.Resources.Client32;
             this.cmdToClient.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmdToClient.Location = new System.Drawing.Point(30, 27);
             this.cmdToClient.Name = "ufxD7xZcPrteiMgJ";
@@ -156,7 +157,7 @@ namespace AyaNovaOL
             // 
             // cmdToInternal
             // 
-            this.cmdToInternal.Image = global::AyaNovaOL.Resource.HeadOffice32;
+            this.cmdToInternal.Image = global::AyaNovaOL.Properties.Resources.HeadOffice32;
             this.cmdToInternal.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmdToInternal.Location = new System.Drawing.Point(30, 116);
             this.cmdToInternal.Name = "ufxZTIzVzvksDhnx";
@@ -169,7 +170,7 @@ namespace AyaNovaOL
             // 
             // cmdToVendor
             // 
-            this.cmdToVendor.Image = global::AyaNovaOL.Resource.Vendor32;
+            this.cmdToVendor.Image = global::AyaNovaOL.Properties.Resources.Vendor32;
             this.cmdToVendor.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmdToVendor.Location = new System.Drawing.Point(30, 205);
             this.cmdToVendor.Name = "ufxC9rv1UMRgcVM0";

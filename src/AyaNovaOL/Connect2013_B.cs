@@ -30,7 +30,7 @@ namespace AyaNovaOL
         /// Open wrappers keyed by their ID. Holding them here keeps each wrapper referenced until
         /// its Closed event removes it.
         /// </summary>
-        private Dictionary<Guid, ContactWrapper> m_inspector_contacts;
+        private Dictionary<Guid, A.CB> m_inspector_contacts;
 
         #endregion
 
@@ -138,11 +138,11 @@ namespace AyaNovaOL
 
         void explorer_wrapped(Explorer explorer)
         {
-            var explorer_contact = new ExplorerContact(explorer);
-            explorer_contact.Closed+=new WrapperClosedDelegate(wrapper_closed);            
+            var explorer_contact = new A.DB(explorer);
+            explorer_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
             // Assigning through the indexer replaces an entry with the same ID instead of throwing
             // as Add would.
-            m_inspector_contacts[explorer_contact.ID] = explorer_contact;
+            m_inspector_contacts[explorer_contact.WrapperId] = explorer_contact;
 
         }
 
@@ -151,9 +151,9 @@ namespace AyaNovaOL
             // Only windows showing a mail item are wrapped; other item types are ignored.
             if (Inspector.CurrentItem is MailItem)
             {
-                var inspector_contact = new InspectorMail(Inspector);
-                inspector_contact.Closed+=new WrapperClosedDelegate(wrapper_closed);            
-                m_inspector_contacts[inspector_contact.ID] = inspector_contact;
+                var inspector_contact = new InspectorWrapper(Inspector);
+                inspector_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
+                m_inspector_contacts[inspector_contact.WrapperId] = inspector_contact;
             }
         }
         /// <summary>
@@ -163,9 +163,9 @@ namespace AyaNovaOL
         {
             if (Inspector.CurrentItem is MailItem)
             {
-                var inspector_contact = new InspectorMail(Inspector);
-                inspector_contact.Closed+=new WrapperClosedDelegate(wrapper_closed);            
-                m_inspector_contacts[inspector_contact.ID] = inspector_contact;
+                var inspector_contact = new InspectorWrapper(Inspector);
+                inspector_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
+                m_inspector_contacts[inspector_contact.WrapperId] = inspector_contact;
             }
         }
 

@@ -80,10 +80,10 @@ Util.ComboSelectGuid(zoneCombo, AyaNovaOL.Properties.Settings.Default.Zone);
 Util.ComboSelectGuid(contractCombo, AyaNovaOL.Properties.Settings.Default.Contract);
 // A stored value that matches no case leaves rb1 checked, as set in the designer.
 switch((RootObjectTypes)AyaNovaOL.Properties.Settings.Default.RootObjectType) {
-case RootObjectTypes.Region:
+case RootObjectTypes.Client:
 rb1.Checked=true;
 break;
-case RootObjectTypes.Contract:
+case RootObjectTypes.HeadOffice:
 rb2.Checked=true;
 break;
 case RootObjectTypes.Vendor:
@@ -96,8 +96,8 @@ break;
 settingControls=false;
 }
 private void SaveSettings() {
-if(rb1.Checked)AyaNovaOL.Properties.Settings.Default.RootObjectType=(int)RootObjectTypes.Region;
-if(rb2.Checked)AyaNovaOL.Properties.Settings.Default.RootObjectType=(int)RootObjectTypes.Contract;
+if(rb1.Checked)AyaNovaOL.Properties.Settings.Default.RootObjectType=(int)RootObjectTypes.Client;
+if(rb2.Checked)AyaNovaOL.Properties.Settings.Default.RootObjectType=(int)RootObjectTypes.HeadOffice;
 if(rb3.Checked){
 AyaNovaOL.Properties.Settings.Default.RootObjectType=(int)RootObjectTypes.Vendor;
 AyaNovaOL.Properties.Settings.Default.VendorType=(int)(VendorTypes)vendorTypeCombo.SelectedItem.DataValue;

@@ -5,11 +5,11 @@ using Microsoft.Office.Core;
 using Outlook = Microsoft.Office.Interop.Outlook;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using GZTW.AyaNova.BLL;
+using GARRATO.AyaNova.BLL;
 
 namespace AyaNovaOL
 {
-    partial class InspectorWrapper : WrapperClass
+    partial class InspectorWrapper : A.CB
     {
         public Microsoft.Office.Core.CommandBarButton btnAbout;
         public Microsoft.Office.Core.CommandBarButton btnOptions;
@@ -56,12 +56,12 @@ namespace AyaNovaOL
             btnAttachScheduleMarker = null;
             // After this release, Item and Inspector must not be used again in this wrapper.
             if (Item != null)
-                Marshal.ReleaseComObject(Item);
+                Util.ReleaseComObject(Item);
             if (Inspector != null)
-                Marshal.ReleaseComObject(Inspector);
+                Util.ReleaseComObject(Inspector);
             // The base close notification runs last, once all references held here have been
             // dropped.
-            base.OnClosed();
+            DoClosed();
         }
 
         private bool IsWordEditor
@@ -109,11 +109,11 @@ namespace AyaNovaOL
         }
         void Options_Click(Microsoft.Office.Core.CommandBarButton Ctrl, ref bool CancelDefault)
         {
-            Util.dlog(Dr.AyaNovaOL_auth);
+            Util.db(Dr.AyaNovaOL_auth);
             //Authentify here if needed
             if (!AyaNovaOL.Util.Login()) return;
 			
-			Util.dlog(Dr.AyaNovaOL_optionssettings);
+			Util.db(Dr.AyaNovaOL_optionssettings);
 			
 			Options frm = new Options();
 			System.Windows.Forms.DialogResult r = frm.ShowDialog();
@@ -146,7 +146,7 @@ namespace AyaNovaOL
 			else if (Ctrl.Tag.StartsWith(Dr.AttachScheduleMarker))			
 			{
 				//Schedule marker
-				GZTW.AyaNova.BLL.ScheduleMarker m = GZTW.AyaNova.BLL.ScheduleMarker.NewItem();
+				GARRATO.AyaNova.BLL.ScheduleMarker m = GARRATO.AyaNova.BLL.ScheduleMarker.NewItem();
                 m.Notes = GetEmailString();
 				DateTime T=DateTime.Now;
 				// The start is the current time truncated to the hour plus one hour, and the stop

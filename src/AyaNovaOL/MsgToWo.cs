@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using A = GARRATO.AyaNova.BLL;
 
 
 namespace AyaNovaOL {
+	using A = GARRATO.AyaNova.BLL;
 
 	public partial class MsgToWo : System.Windows.Forms.Form {
 

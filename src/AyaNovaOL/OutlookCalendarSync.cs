@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Text;
-using GZTW.AyaNova.BLL;
+using GARRATO.AyaNova.BLL;
 using Microsoft.Office.Interop.Outlook;
 using System.Security.Cryptography;
 namespace AyaNovaOL
@@ -88,11 +88,11 @@ namespace AyaNovaOL
                         _outlookMyCalendarFolder = calendarSubFolders.Add(CalendarFolderName, Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderCalendar);
                         _outlookMyCalendarFolder.Description = "AyaNova Workorder Services";
                         //cleanup
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(calendarSubFolders);
+                        Util.ReleaseComObject(calendarSubFolders);
                         calendarSubFolders = null;
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(defCalendarFolder);
+                        Util.ReleaseComObject(defCalendarFolder);
                         defCalendarFolder = null;
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(ns);
+                        Util.ReleaseComObject(ns);
                         ns = null;
                     }
                 }
@@ -162,10 +162,10 @@ namespace AyaNovaOL
                                 RetVal = TestMe;
                                 breakOut = true;
                             }
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceObjectTypeProp);
+                            Util.ReleaseComObject(sourceObjectTypeProp);
                             sourceObjectTypeProp = null;
                         }
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(props);
+                        Util.ReleaseComObject(props);
                         props = null;
                     }
                 }
@@ -173,17 +173,17 @@ namespace AyaNovaOL
                 // is released afterwards.
                 if (breakOut)
                     break;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(TestMe);
+                Util.ReleaseComObject(TestMe);
                 TestMe = null;
             }
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(calendarItems);
+            Util.ReleaseComObject(calendarItems);
             calendarItems = null;
 
             if (RetVal != null)
             {
                 RetVal.Delete();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(RetVal);
+                Util.ReleaseComObject(RetVal);
                 RetVal = null;
             }
             else
@@ -216,13 +216,13 @@ namespace AyaNovaOL
                 calendarEntry.BusyStatus = Microsoft.Office.Interop.Outlook.OlBusyStatus.olTentative;
             calendarEntry.ReminderSet = false;
             calendarEntry.Save();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceInfoProp);
+            Util.ReleaseComObject(sourceInfoProp);
             sourceInfoProp = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(props);
+            Util.ReleaseComObject(props);
             props = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(calendarEntry);
+            Util.ReleaseComObject(calendarEntry);
             calendarEntry = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(calendarItems);
+            Util.ReleaseComObject(calendarItems);
             calendarItems = null;
         }
         /// <summary>
@@ -319,7 +319,7 @@ namespace AyaNovaOL
             MAPIFolder myCalendarFolder = GetFolderFromPath(ns.GetDefaultFolder(defaultFolder), folderString);
             if (ns != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(ns);
+                Util.ReleaseComObject(ns);
                 ns = null;
             }
             return myCalendarFolder;
@@ -346,11 +346,11 @@ namespace AyaNovaOL
                 MAPIFolder tempFolder = GetFolderFromPath(subFolder, folderPath);
                 // Returns the direct child whose subtree contained the match, not necessarily the
                 // deepest matching folder.
-                if (tempFolder != null) { System.Runtime.InteropServices.Marshal.ReleaseComObject(subFolders); subFolders = null; return subFolder; }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(subFolder);
+                if (tempFolder != null) { Util.ReleaseComObject(subFolders); subFolders = null; return subFolder; }
+                Util.ReleaseComObject(subFolder);
                 subFolder = null;
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(subFolders);
+            Util.ReleaseComObject(subFolders);
             subFolders = null;
             return null;
         }
@@ -388,9 +388,9 @@ namespace AyaNovaOL
             //1) Skip appointments that already exist in the calendar unchanged
             //2) Easily find out if any appointments are NOT in the create list =they are old or changed and need to be removed from calendar
             RetVal.Hash = HashText(HashMe.ToString());
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceInfoProp);
+            Util.ReleaseComObject(sourceInfoProp);
             sourceInfoProp = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(props);
+            Util.ReleaseComObject(props);
             props = null;
             return RetVal;
         }
@@ -473,18 +473,18 @@ namespace AyaNovaOL
                                 if (sourceInfoProp != null)
                                 {
                                     ExistingAppointments.Add(ReadAppointmentFromCalendar(tempEntry));
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(sourceInfoProp);
+                                    Util.ReleaseComObject(sourceInfoProp);
                                     sourceInfoProp = null;
                                 }
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(props);
+                                Util.ReleaseComObject(props);
                                 props = null;
                             }
                         }
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(tempEntry);
+                    Util.ReleaseComObject(tempEntry);
                     tempEntry = null;
                 }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(existingCalendarEntries);
+                Util.ReleaseComObject(existingCalendarEntries);
                 existingCalendarEntries = null;
 
                 if (_debug) ShowMessageBox(ExistingAppointments.Count.ToString() + OB.A(2892));
@@ -556,7 +556,7 @@ namespace AyaNovaOL
                                     break;
                                 case RootObjectTypes.DispatchZone:
                                     //dispatch zone case
-                                    foreach (GZTW.AyaNova.BLL.UserListScheduleable.UserListScheduleableInfo userli in sUsers)
+                                    foreach (GARRATO.AyaNova.BLL.UserListScheduleable.UserListScheduleableInfo userli in sUsers)
                                     {
                                         if (userli.ID == User.CurrentThreadUserID)
                                         {
@@ -708,7 +708,7 @@ namespace AyaNovaOL
                 // cache is dropped so client text is rebuilt next run.
                 if (_outlookMyCalendarFolder != null)//COM objects so scoping doesn't release them
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_outlookMyCalendarFolder);
+                    Util.ReleaseComObject(_outlookMyCalendarFolder);
                     _outlookMyCalendarFolder = null;
                 }
                 if (_hashAyanovaUsers != null)

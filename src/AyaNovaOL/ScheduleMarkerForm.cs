@@ -66,7 +66,7 @@ namespace AyaNovaOL
         {
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
             Visible = false; //For flash suppression
-            Icon = A.MB.ScheduleMarker16icon;
+            Icon = Properties.Resources.ScheduleMarker16icon;
 
             //Close the form if no rights
             if (AyaBizUtils.Right(OB.A(17771))<(int)SecurityLevelTypes.ReadOnly )
@@ -689,7 +689,7 @@ namespace AyaNovaOL
             this.button_CANCEL.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
             this.button_CANCEL.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.button_CANCEL.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.button_CANCEL.Image = global::A.MB.Cancel24;
+            this.button_CANCEL.Image = global::AyaNovaOL.Properties.Resources.Cancel24;
             this.button_CANCEL.Location = new System.Drawing.Point(12, 396);
             this.button_CANCEL.Name = "button_CANCEL";
             this.button_CANCEL.Size = new System.Drawing.Size(56, 35);
@@ -699,7 +699,7 @@ namespace AyaNovaOL
             // 
             this.btn_OK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btn_OK.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.btn_OK.Image = global::A.MB.OK24;
+            this.btn_OK.Image = global::AyaNovaOL.Properties.Resources.OK24;
             this.btn_OK.Location = new System.Drawing.Point(405, 396);
             this.btn_OK.Name = "btn_OK";
             this.btn_OK.Size = new System.Drawing.Size(56, 35);
@@ -752,6 +752,7 @@ namespace AyaNovaOL
             this.ShowInTaskbar = false;
             this.Text = "Calendar Marker";
             this.Load += new System.EventHandler(this.ScheduleMarkerForm_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.ScheduleMarkerForm_Closing);
             ((System.ComponentModel.ISupportInitialize)(this.ultraDatêTimeEditor_START)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraDatêTimeEditor_END)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraComboEditor_SOURCE)).EndInit();

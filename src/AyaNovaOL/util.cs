@@ -85,6 +85,17 @@ namespace AyaNovaOL
             return null;
         }
 
+        /// <summary>
+        /// Releases an Outlook object. Outlook hands out COM objects; a host that hands out plain
+        /// objects, as the stand-in Outlook does, leaves nothing to release.
+        /// </summary>
+        public static int ReleaseComObject(object o)
+        {
+            if (!System.Runtime.InteropServices.Marshal.IsComObject(o))
+                return 0;
+            return System.Runtime.InteropServices.Marshal.ReleaseComObject(o);
+        }
+
         #endregion Serialization
 
         #region Login
@@ -775,10 +786,10 @@ namespace AyaNovaOL
             Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].Hidden = false;
             Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].Header.Caption = "";
             Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
-            Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].CellButtonAppearance.Image = A.MB.Delete16;
+            Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].CellButtonAppearance.Image = Properties.Resources.Delete16;
             Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].CellButtonAppearance.ImageHAlign = Infragistics.Win.HAlign.Center;
             Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].CellButtonAppearance.ImageVAlign = Infragistics.Win.VAlign.Middle;
-            Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].Header.Appearance.Image = A.MB.Delete16;
+            Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].Header.Appearance.Image = Properties.Resources.Delete16;
             Grid.DisplayLayout.Bands[0].Columns["AYANOVADELETEBUTTONCOLUMN"].Header.Appearance.ImageHAlign = Infragistics.Win.HAlign.Center;
 
             // Width, MinWidth and MaxWidth are all set to 24, which keeps the column from being
