@@ -28,7 +28,7 @@ namespace AyaNovaOL.Tests
 
         public Host()
         {
-            Environment.SetEnvironmentVariable("AYANOVA_DATA", Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "AyaNova.xml"));
+            Environment.SetEnvironmentVariable("AYANOVA_DATA", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AyaNova.xml"));
             Explorer = Outlook.Explorers.Add(Folder(OlDefaultFolders.olFolderContacts));
             AddIn.OnConnection(Outlook, ext_ConnectMode.ext_cm_Startup, AddIn, ref m_custom);
             AddIn.OnStartupComplete(ref m_custom);
@@ -105,6 +105,19 @@ namespace AyaNovaOL.Tests
             Util.bLoggedIn = true;
         }
 
+        /// <summary>The stored record of the kind with the name; null when there is none.</summary>
+        public static T Stored<T>(string name) where T : class
+        {
+            RootObjectTypes kind = (RootObjectTypes)System.Enum.Parse(typeof(RootObjectTypes), typeof(T).Name);
+            foreach (Guid id in SearchResultList.GetPickListForObjectType(name, kind).ListPickListID)
+            {
+                T record = (T)typeof(T).GetMethod("GetItem").Invoke(null, new object[] { id });
+                if ((string)typeof(T).GetProperty("Name").GetValue(record, null) == name)
+                    return record;
+            }
+            return null;
+        }
+
         public static void LogOut()
         {
             Util.bLoggedIn = false;
@@ -120,6 +133,7 @@ namespace AyaNovaOL.Tests
     {
         private readonly Queue<Action<Form>> m_steps;
         private readonly HashSet<Form> m_handled = new HashSet<Form>();
+        private int m_unexpected;
         public readonly List<string> Shown = new List<string>();
 
         public Dialogs(params Action<Form>[] steps)
@@ -131,7 +145,7 @@ namespace AyaNovaOL.Tests
         public void Dispose()
         {
             System.Windows.Forms.Application.Idle -= OnIdle;
-            Assert.True(m_steps.Count == 0, "Dialogs not shown: " + m_steps.Count + "; shown: " + string.Join(" | ", Shown));
+            Assert.True(m_steps.Count == 0 && m_unexpected == 0, "Dialogs not shown: " + m_steps.Count + ", unexpected: " + m_unexpected + "; shown: " + string.Join(" | ", Shown));
         }
 
         private void OnIdle(object sender, EventArgs e)
@@ -142,7 +156,11 @@ namespace AyaNovaOL.Tests
             m_handled.Add(top);
             Shown.Add(top.Text + ": " + Text(top));
             if (m_steps.Count == 0)
-                throw new InvalidOperationException("Unexpected dialog: " + Shown.Last());
+            {
+                m_unexpected++;
+                top.BeginInvoke(new Action(top.Close));
+                return;
+            }
             Action<Form> step = m_steps.Dequeue();
             top.BeginInvoke(step, top);
         }
@@ -152,6 +170,12 @@ namespace AyaNovaOL.Tests
         {
             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             return text == null ? form.Text : (string)text.GetValue(form);
+        }
+
+        /// <summary>A form's control by its field, for forms whose control names are hidden strings.</summary>
+        public static T Field<T>(Form form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         public static T Control<T>(Form form, string name) where T : Control
