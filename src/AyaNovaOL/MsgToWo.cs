@@ -124,9 +124,9 @@ namespace AyaNovaOL {
 			// Guid.Empty or a repeated ID would stop the form loading.
 			d.Add(Guid.Empty, Formatting.ItemNotApplicableString);
 
-			foreach (A.ProjectList.ProjectListInfo i in A.ProjectList.GetList(""))
+			foreach (A.ClientPickList.ClientPickListInfo i in A.ClientPickList.GetList(true))
 			{
-				d.Add(i.LT_O_Project.Value, i.LT_O_Project.Display);
+				d.Add(i.ID, i.Name);
 			}
 
 			// A BindingSource over a Dictionary lists KeyValuePair items, which is why ValueMember

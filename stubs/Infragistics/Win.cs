@@ -309,6 +309,7 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraDateTimeEditor : UserControl, ISupportInitialize
     {
         private readonly DateTimePicker m_picker = new DateTimePicker();
+        private object m_value;
         private string m_maskInput;
 
         public UltraDateTimeEditor()
@@ -318,6 +319,7 @@ namespace Infragistics.Win.UltraWinEditors
             Height = m_picker.Height;
             m_picker.ValueChanged += delegate
             {
+                m_value = m_picker.Value;
                 if (ValueChanged != null)
                     ValueChanged(this, EventArgs.Empty);
             };
@@ -328,15 +330,17 @@ namespace Infragistics.Win.UltraWinEditors
         public DateTime DateTime
         {
             get { return m_picker.Value; }
-            set { m_picker.Value = value; }
+            set { Value = value; }
         }
 
+        /// <summary>Any date; the picker shows it when it lies in the picker's range.</summary>
         public object Value
         {
-            get { return m_picker.Value; }
+            get { return m_value; }
             set
             {
-                if (value is DateTime)
+                m_value = value;
+                if (value is DateTime && (DateTime)value >= m_picker.MinDate && (DateTime)value <= m_picker.MaxDate)
                     m_picker.Value = (DateTime)value;
             }
         }

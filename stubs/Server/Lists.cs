@@ -38,7 +38,6 @@ namespace GARRATO.AyaNova.BLL
                 case "Region":
                 case "DispatchZone":
                 case "Contract":
-                case "Project":
                 case "Rate":
                 case "ScheduleableUserGroup":
                     return FromData(kind);
@@ -356,21 +355,6 @@ namespace GARRATO.AyaNova.BLL
         {
             UnitPickList list = new UnitPickList();
             list.AddRange(Store.Rows("Unit").Where(r => Store.Id(r, "ClientID") == clientID).Select(r => new UnitPickListInfo { ID = Store.Id(r, "ID"), Name = Store.Text(r, "Name"), Active = true }));
-            return list;
-        }
-    }
-
-    public class ProjectList : List<ProjectList.ProjectListInfo>
-    {
-        public class ProjectListInfo
-        {
-            public GridNameValueCellItem LT_O_Project { get; internal set; }
-        }
-
-        public static ProjectList GetList(string criteria)
-        {
-            ProjectList list = new ProjectList();
-            list.AddRange(Names.FromData("Project").Select(p => new ProjectListInfo { LT_O_Project = new GridNameValueCellItem { Value = p.Key, Display = p.Value } }));
             return list;
         }
     }

@@ -1,7 +1,7 @@
 // Stand-in for the field-service server's business layer (GARRATO.AyaNova.BLL): its database,
 // login, licence check, texts and rights. The server can't be had; records live in memory. The
 // starting records (users, regions, zones, contracts, rates, statuses, priorities, item types,
-// units, projects, client agents, user groups, texts and rights) come from a DataSet written as
+// units, client agents, user groups, texts and rights) come from a DataSet written as
 // XML, named by the AYANOVA_DATA environment variable; clients, head offices, vendors, schedule
 // markers and work orders are made and saved through the add-in's calls.
 using System;

@@ -134,6 +134,7 @@ namespace AyaNovaOL.Tests
         private readonly Queue<Action<Form>> m_steps;
         private readonly HashSet<Form> m_handled = new HashSet<Form>();
         private int m_unexpected;
+        private readonly List<Exception> m_errors = new List<Exception>();
         public readonly List<string> Shown = new List<string>();
 
         public Dialogs(params Action<Form>[] steps)
@@ -145,6 +146,8 @@ namespace AyaNovaOL.Tests
         public void Dispose()
         {
             System.Windows.Forms.Application.Idle -= OnIdle;
+            if (m_errors.Count > 0)
+                throw new InvalidOperationException("A dialog step failed", m_errors[0]);
             Assert.True(m_steps.Count == 0 && m_unexpected == 0, "Dialogs not shown: " + m_steps.Count + ", unexpected: " + m_unexpected + "; shown: " + string.Join(" | ", Shown));
         }
 
@@ -162,7 +165,19 @@ namespace AyaNovaOL.Tests
                 return;
             }
             Action<Form> step = m_steps.Dequeue();
-            top.BeginInvoke(step, top);
+            top.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    step(top);
+                }
+                catch (Exception ex)
+                {
+                    // A failed step closes its dialog, so the test ends instead of waiting.
+                    m_errors.Add(ex);
+                    top.Close();
+                }
+            }));
         }
 
         /// <summary>A message box's text, or the form's.</summary>
@@ -186,7 +201,7 @@ namespace AyaNovaOL.Tests
         /// <summary>Clicks the button with the text, as on a message box.</summary>
         public static void Click(Form form, string text)
         {
-            form.Controls.OfType<Button>().Single(b => b.Text == text).PerformClick();
+            form.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == text).PerformClick();
         }
 
         public static void ClickNamed(Form form, string name)
