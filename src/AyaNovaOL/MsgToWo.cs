@@ -572,7 +572,7 @@ namespace AyaNovaOL {
         {
             // This handler is wired to ClickCellButton. It deletes the active row when the
             // delete-button column is clicked.
-            if (e.Cell.Column.Key == "CRW_DELETEROW")
+            if (e.Cell.Column.Key == "AYANOVADELETEBUTTONCOLUMN")
             {
                 bool result = gridItems.DisplayLayout.ActiveRow.Delete();
             }

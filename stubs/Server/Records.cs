@@ -188,7 +188,7 @@ namespace GARRATO.AyaNova.BLL
     }
 
     [Serializable]
-    public class WorkorderItemScheduledUser
+    public class WorkorderItemScheduledUser : BusinessBase
     {
         internal WorkorderItemScheduledUser(WorkorderItem parent)
         {
@@ -208,6 +208,10 @@ namespace GARRATO.AyaNova.BLL
         public Guid ServiceRateService { get { return ServiceRateID; } set { ServiceRateID = value; } }
         public DateTime DateScheduledStart { get { return StartDate; } set { StartDate = value; } }
         public DateTime DateScheduledFinish { get { return StopDate; } set { StopDate = value; } }
+
+        protected override void CheckRules(List<Rule> broken)
+        {
+        }
     }
 
     [Serializable]

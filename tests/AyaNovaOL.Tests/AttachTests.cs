@@ -56,9 +56,16 @@ namespace AyaNovaOL.Tests
                     f => { chosen = Dialogs.Control<GZUltraComboEditor>(f, "cmbClient").Value; Dialogs.ClickNamed(f, "btnOK"); },
                     f =>
                     {
-                        shown = ((MsgToWo)f).mWorkorder;
-                        ((MsgToWo)f).mWorkorderItem.ScheduledUsers.Add(((MsgToWo)f).mWorkorderItem);
-                        rows = Dialogs.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(f, "gridItems").Controls.OfType<DataGridView>().Single().Rows.Count;
+                        MsgToWo form = (MsgToWo)f;
+                        shown = form.mWorkorder;
+                        form.mWorkorderItem.ScheduledUsers.Add(form.mWorkorderItem).UserID = new Guid("00000000-0000-0000-0000-0000000000a2");
+                        form.mWorkorderItem.ScheduledUsers.Add(form.mWorkorderItem);
+                        // The row's delete button takes the row out.
+                        DataGridView grid = Dialogs.Field<Infragistics.Win.UltraWinGrid.UltraGrid>(f, "gridItems").Controls.OfType<DataGridView>().Single();
+                        grid.CurrentCell = grid.Rows[1].Cells["AYANOVADELETEBUTTONCOLUMN"];
+                        typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 1) });
+                        rows = grid.Rows.Count;
                         Dialogs.ClickNamed(f, "btnOk");
                     }))
                     Host.Button(inspector.CommandBars, "New work order").Execute();
@@ -67,6 +74,7 @@ namespace AyaNovaOL.Tests
                 Assert.Equal(1, rows);
                 Workorder stored = Workorder.GetItem(shown.ID);
                 Assert.Equal(client.ID, stored.ClientID);
+                Assert.Equal(new Guid("00000000-0000-0000-0000-0000000000a2"), stored.WorkorderItems.Single().ScheduledUsers.Single().UserID);
                 Assert.Equal("Sent: " + Sent + "\nFrom: ATTACH plumbing\nTo: service@example.com\nSubject: Leaking boiler\n\nThe boiler leaks again.\nJo, Attach Plumbing", stored.WorkorderItems.Single().Notes);
                 inspector.Window.Close();
             }
