@@ -29,8 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class InitializeLayoutEventArgs : EventArgs
     {
-        internal InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
-        public UltraGridLayout Layout { get; private set; }
+        internal InitializeLayoutEventArgs() { }
     }
 
     public class InitializeRowEventArgs : EventArgs
@@ -332,7 +331,7 @@ namespace Infragistics.Win.UltraWinGrid
                     }
                 }
                 if (InitializeLayout != null)
-                    InitializeLayout(this, new InitializeLayoutEventArgs(DisplayLayout));
+                    InitializeLayout(this, new InitializeLayoutEventArgs());
                 ShowColumns();
                 ShowRows();
             }

@@ -225,11 +225,6 @@ namespace Infragistics.Win.UltraWinEditors
             Height = m_combo.Height;
             Items = new ValueListItemsCollection();
             Items.Changed += delegate { Refill(); };
-            m_combo.SelectedIndexChanged += delegate
-            {
-                if (m_updating == 0 && ValueChanged != null)
-                    ValueChanged(this, EventArgs.Empty);
-            };
         }
 
         public ValueListItemsCollection Items { get; private set; }
@@ -237,8 +232,6 @@ namespace Infragistics.Win.UltraWinEditors
         public AutoCompleteMode AutoCompleteMode { get; set; }
 
         public bool LimitToList { get; set; }
-
-        public event EventHandler ValueChanged;
 
         public ValueListItem SelectedItem
         {
@@ -317,15 +310,8 @@ namespace Infragistics.Win.UltraWinEditors
             m_picker.Dock = DockStyle.Fill;
             Controls.Add(m_picker);
             Height = m_picker.Height;
-            m_picker.ValueChanged += delegate
-            {
-                m_value = m_picker.Value;
-                if (ValueChanged != null)
-                    ValueChanged(this, EventArgs.Empty);
-            };
+            m_picker.ValueChanged += delegate { m_value = m_picker.Value; };
         }
-
-        public event EventHandler ValueChanged;
 
         public DateTime DateTime
         {

@@ -28,20 +28,15 @@ namespace Microsoft.Office.Core
 
         public int Count { get { return m_bars.Count; } }
 
-        /// <summary>By 1-based index or by name; null when no bar has the name.</summary>
+        /// <summary>1-based, as in Office.</summary>
         public CommandBar this[object Index]
         {
-            get
-            {
-                if (Index is int)
-                    return m_bars[(int)Index - 1];
-                return m_bars.Find(b => b.Name == (string)Index);
-            }
+            get { return m_bars[(int)Index - 1]; }
         }
 
         public CommandBar Add(object Name, object Position, object MenuBar, object Temporary)
         {
-            CommandBar bar = new CommandBar(this, (string)Name);
+            CommandBar bar = new CommandBar(this);
             m_bars.Add(bar);
             m_window.Controls.Add(bar.Strip);
             return bar;
@@ -59,15 +54,12 @@ namespace Microsoft.Office.Core
         private readonly CommandBars m_owner;
         internal readonly ToolStrip Strip = new ToolStrip();
 
-        internal CommandBar(CommandBars owner, string name)
+        internal CommandBar(CommandBars owner)
         {
             m_owner = owner;
-            Name = name;
             Strip.Dock = DockStyle.Top;
             Controls = new CommandBarControls(Strip.Items);
         }
-
-        public string Name { get; private set; }
 
         public CommandBarControls Controls { get; private set; }
 
@@ -106,29 +98,21 @@ namespace Microsoft.Office.Core
         {
             CommandBarControl control;
             if ((MsoControlType)Type == MsoControlType.msoControlPopup)
-                control = new CommandBarPopup(this);
+                control = new CommandBarPopup();
             else
-                control = new CommandBarButton(this);
+                control = new CommandBarButton();
             m_controls.Add(control);
             m_items.Add(control.Item);
             return control;
-        }
-
-        internal void Remove(CommandBarControl control)
-        {
-            m_controls.Remove(control);
-            m_items.Remove(control.Item);
         }
     }
 
     public class CommandBarControl
     {
-        private readonly CommandBarControls m_owner;
         internal readonly ToolStripItem Item;
 
-        internal CommandBarControl(CommandBarControls owner, ToolStripItem item)
+        internal CommandBarControl(ToolStripItem item)
         {
-            m_owner = owner;
             Item = item;
         }
 
@@ -140,30 +124,18 @@ namespace Microsoft.Office.Core
 
         public string Tag { get; set; }
 
-        public string TooltipText
-        {
-            get { return Item.ToolTipText; }
-            set { Item.ToolTipText = value; }
-        }
-
         /// <summary>What the add-in asked for, whether or not its window is on screen.</summary>
         public bool Visible
         {
             get { return Item.Available; }
             set { Item.Available = value; }
         }
-
-        public void Delete()
-        {
-            m_owner.Remove(this);
-            Item.Dispose();
-        }
     }
 
     public class CommandBarButton : CommandBarControl
     {
-        internal CommandBarButton(CommandBarControls owner)
-            : base(owner, new ToolStripButton())
+        internal CommandBarButton()
+            : base(new ToolStripButton())
         {
             Item.Click += delegate { Execute(); };
         }
@@ -183,8 +155,8 @@ namespace Microsoft.Office.Core
 
     public class CommandBarPopup : CommandBarControl
     {
-        internal CommandBarPopup(CommandBarControls owner)
-            : base(owner, new ToolStripDropDownButton())
+        internal CommandBarPopup()
+            : base(new ToolStripDropDownButton())
         {
             Controls = new CommandBarControls(((ToolStripDropDownButton)Item).DropDownItems);
         }

@@ -15,7 +15,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public enum OlDefaultFolders { olFolderCalendar = 9, olFolderContacts = 10, olFolderInbox = 6 }
 
-    public enum OlBusyStatus { olFree = 0, olTentative = 1, olBusy = 2 }
+    public enum OlBusyStatus { olTentative = 1, olBusy = 2 }
 
     public enum OlUserPropertyType { olText = 1 }
 

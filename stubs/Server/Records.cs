@@ -190,14 +190,12 @@ namespace GARRATO.AyaNova.BLL
     [Serializable]
     public class WorkorderItemScheduledUser : BusinessBase
     {
-        internal WorkorderItemScheduledUser(WorkorderItem parent)
+        internal WorkorderItemScheduledUser()
         {
             ID = Guid.NewGuid();
-            WorkorderItemID = parent.ID;
         }
 
         public Guid ID { get; private set; }
-        public Guid WorkorderItemID { get; private set; }
         public Guid UserID { get; set; }
         public Guid ServiceRateID { get; set; }
         public DateTime StartDate { get; set; }
@@ -219,7 +217,7 @@ namespace GARRATO.AyaNova.BLL
     {
         public WorkorderItemScheduledUser Add(WorkorderItem parent)
         {
-            WorkorderItemScheduledUser user = new WorkorderItemScheduledUser(parent);
+            WorkorderItemScheduledUser user = new WorkorderItemScheduledUser();
             Add(user);
             return user;
         }

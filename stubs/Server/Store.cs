@@ -89,9 +89,9 @@ namespace GARRATO.AyaNova.BLL
         }
     }
 
-    public enum UserTypes { Administrator = 1, Schedulable = 2, NonSchedulable = 3, Client = 4, HeadOffice = 5, GlobalSuper = 6 }
+    public enum UserTypes { Administrator = 1, Schedulable = 2, Client = 4, HeadOffice = 5, GlobalSuper = 6 }
 
-    public enum SecurityLevelTypes { NoAccess = 0, ReadOnly = 1, ReadWrite = 2, ReadWriteDelete = 3 }
+    public enum SecurityLevelTypes { NoAccess = 0, ReadOnly = 1, ReadWrite = 2 }
 
     public enum ScheduleableUserNameDisplayFormats { FirstLast, LastFirst }
 
