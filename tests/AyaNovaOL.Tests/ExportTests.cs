@@ -48,10 +48,10 @@ namespace AyaNovaOL.Tests
             };
         }
 
-        private static void Export(Host host, string button, Action<Form> options)
+        private static void Export(Host host, string button, params Action<Form>[] answers)
         {
             // The handler ends with a message naming itself.
-            using (new Dialogs(options, f => Dialogs.Click(f, "OK")))
+            using (new Dialogs(answers.Concat(new Action<Form>[] { f => Dialogs.Click(f, "OK") }).ToArray()))
                 Host.Button(host.Explorer.CommandBars, button).Execute();
         }
 
@@ -87,7 +87,10 @@ namespace AyaNovaOL.Tests
                 host.Explorer.Selection.Add(pat);
                 host.Explorer.Selection.Add(nameless);
 
-                Export(host, "Selected contacts", Choose("rb1"));
+                // OK asks for the field mapping while it was never made.
+                Properties.Settings.Default.FieldsMapped = false;
+                Export(host, "Selected contacts", Choose("rb1"), f => Dialogs.ClickNamed(f, "_btnOK"));
+                Assert.True(Properties.Settings.Default.FieldsMapped);
 
                 Client client = Host.Stored<Client>("Northwind Traders");
                 Assert.Equal("sales@northwind.example", client.Email);
