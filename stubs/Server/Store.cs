@@ -163,11 +163,16 @@ namespace GARRATO.AyaNova.BLL
         }
     }
 
+    /// <summary>The server's settings: the Global row of the data file.</summary>
     public class Global
     {
         public ScheduleableUserNameDisplayFormats DefaultScheduleableUserNameDisplayFormat
         {
-            get { return ScheduleableUserNameDisplayFormats.FirstLast; }
+            get
+            {
+                DataRow global = Store.Rows("Global").FirstOrDefault();
+                return global == null ? ScheduleableUserNameDisplayFormats.FirstLast : (ScheduleableUserNameDisplayFormats)Enum.Parse(typeof(ScheduleableUserNameDisplayFormats), Store.Text(global, "DefaultScheduleableUserNameDisplayFormat"));
+            }
         }
     }
 
