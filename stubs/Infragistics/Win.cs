@@ -215,6 +215,7 @@ namespace Infragistics.Win.UltraWinEditors
     {
         private readonly ComboBox m_combo = new ComboBox();
         private ValueListSortStyle m_sortStyle;
+        private object m_dataSource;
         private int m_updating;
 
         public UltraComboEditor()
@@ -249,9 +250,10 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>Each element of the list becomes an item showing its text.</summary>
         public object DataSource
         {
-            get { return null; }
+            get { return m_dataSource; }
             set
             {
+                m_dataSource = value;
                 BeginUpdate();
                 Items.List.Clear();
                 foreach (object o in (IEnumerable)value)
