@@ -168,29 +168,6 @@ namespace AyaNovaOL
         /// <param name="type"></param>
         private void InitializeCreationProperties(bool showLables, GARRATO.AyaNova.BLL.RootObjectTypes type)
         {
-            // Only on first load does this restore the values shared by all kinds: both addresses,
-            // the selected kind and the ignore-note flag. Setting a radio button here raises the
-            // CheckedChanged handlers above.
-            if (!showLables)
-            {
-                SetAddressDataValue(_cboPhysicalAddressEquals, AyaNovaOL.Properties.Settings.Default.PhysicalAddressEquals);
-                SetAddressDataValue(_cboPostalAddressEquals, AyaNovaOL.Properties.Settings.Default.PostalAddressEquals);
-                switch (AyaNovaOL.Properties.Settings.Default.RootObjectType)
-                {
-                    case (int)GARRATO.AyaNova.BLL.RootObjectTypes.Client:
-                        _rbnClient.Checked = true;
-                        break;
-                    case (int)GARRATO.AyaNova.BLL.RootObjectTypes.HeadOffice:
-                        _rbnHeadOffice.Checked = true;
-                        break;
-                    case (int)GARRATO.AyaNova.BLL.RootObjectTypes.Vendor:
-                        _rbnVendor.Checked = true;
-                        break;
-
-                }
-                _chkIgnoreNote.Checked = AyaNovaOL.Properties.Settings.Default.IgnoreThisIsTheMailingAddress;
-            }
-
             // Phone slots are stored per kind. A type outside these three cases leaves the combos
             // unchanged.
             switch (type)
@@ -217,6 +194,30 @@ namespace AyaNovaOL
                     SetPhoneDataValue(_cboPhone5, AyaNovaOL.Properties.Settings.Default.VendorPhone5);
                     break;
             }
+            // Only on first load does this restore the values shared by all kinds: both addresses,
+            // the ignore-note flag and the selected kind. Setting a radio button here raises the
+            // CheckedChanged handlers above: unchecking the shown kind (Client) saves what the
+            // form shows, so its phone slots, the addresses and the flag are restored first.
+            if (!showLables)
+            {
+                SetAddressDataValue(_cboPhysicalAddressEquals, AyaNovaOL.Properties.Settings.Default.PhysicalAddressEquals);
+                SetAddressDataValue(_cboPostalAddressEquals, AyaNovaOL.Properties.Settings.Default.PostalAddressEquals);
+                _chkIgnoreNote.Checked = AyaNovaOL.Properties.Settings.Default.IgnoreThisIsTheMailingAddress;
+                switch (AyaNovaOL.Properties.Settings.Default.RootObjectType)
+                {
+                    case (int)GARRATO.AyaNova.BLL.RootObjectTypes.Client:
+                        _rbnClient.Checked = true;
+                        break;
+                    case (int)GARRATO.AyaNova.BLL.RootObjectTypes.HeadOffice:
+                        _rbnHeadOffice.Checked = true;
+                        break;
+                    case (int)GARRATO.AyaNova.BLL.RootObjectTypes.Vendor:
+                        _rbnVendor.Checked = true;
+                        break;
+
+                }
+            }
+
             // Labels follow whichever radio button is checked, not the type argument.
             InitializeLabels();
 

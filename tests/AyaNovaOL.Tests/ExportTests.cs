@@ -149,6 +149,43 @@ namespace AyaNovaOL.Tests
         }
 
         [Fact]
+        public void ANewUserWhoseStoredKindIsAHeadOfficeMapsAndExportsHeadOffices()
+        {
+            using (Host host = new Host())
+            {
+                Host.LogIn("manager", "letmein");
+                // A new user's settings; under Mono, Reset() reads back what an earlier run saved.
+                foreach (System.Configuration.SettingsProperty setting in Properties.Settings.Default.Properties)
+                    Properties.Settings.Default[setting.Name] = System.ComponentModel.TypeDescriptor.GetConverter(setting.PropertyType).ConvertFromInvariantString((string)setting.DefaultValue);
+                Properties.Settings.Default.RootObjectType = (int)RootObjectTypes.HeadOffice;
+                Properties.Settings.Default.HeadOfficePhone1 = (int)AYOLPhoneNumberType.PagerNumber;
+                Properties.Settings.Default.IgnoreThisIsTheMailingAddress = true;
+                ContactItem contact = Contact(host, "Fabrikam Head Office", null);
+                contact.BusinessTelephoneNumber = "555-0300";
+                contact.PagerNumber = "555-0399";
+                contact.Save();
+
+                object shown = null;
+                Export(host, "All contacts in this folder", Choose("rb2"), f =>
+                {
+                    shown = Dialogs.Control<GZUltraComboEditor>(f, "_cboPhone1").Value;
+                    Dialogs.ClickNamed(f, "_btnOK");
+                });
+                Assert.Equal(AYOLPhoneNumberType.PagerNumber, shown);
+                Assert.Equal("555-0399", Host.Stored<HeadOffice>("Fabrikam Head Office").Phone1);
+                Assert.Equal((int)AYOLPhoneNumberType.BusinessTelephoneNumber, Properties.Settings.Default.ClientPhone1);
+                Assert.True(Properties.Settings.Default.IgnoreThisIsTheMailingAddress);
+
+                bool headOffice = false;
+                using (new Dialogs(
+                    f => { Dialogs.ClickNamed(f, "btnEmailAdderIcon"); Dialogs.ClickNamed(f, "btnCancel"); },
+                    f => { headOffice = Dialogs.Control<RadioButton>(f, "_rbnHeadOffice").Checked; Dialogs.ClickNamed(f, "_btnCancel"); }))
+                    Host.Button(host.Explorer.CommandBars, "Options").Execute();
+                Assert.True(headOffice);
+            }
+        }
+
+        [Fact]
         public void CancelOrAFolderOfAnotherKindExportsNothing()
         {
             using (Host host = Start())

@@ -20,6 +20,8 @@ namespace AyaNovaOL.Tests
             Properties.Settings.Default.ClientPhone1 = (int)AYOLPhoneNumberType.BusinessTelephoneNumber;
             Properties.Settings.Default.ClientPhone2 = (int)AYOLPhoneNumberType.MobileTelephoneNumber;
             Properties.Settings.Default.ClientPhone3 = (int)AYOLPhoneNumberType.Unused;
+            Properties.Settings.Default.ClientPhone4 = (int)AYOLPhoneNumberType.Unused;
+            Properties.Settings.Default.ClientPhone5 = (int)AYOLPhoneNumberType.Unused;
             return host;
         }
 
