@@ -63,15 +63,14 @@ this.UpdateControls();
 private void UpdateControls() {
 // While LoadSettings restores the radios, this guard stops SaveSettings from running. Otherwise
 // checking rb3 would save the Dealer default before the stored vendor type is restored.
-if(settingControls)return;
 // The current choices are saved before the combos are enabled or disabled.
-SaveSettings();
+if( !settingControls)SaveSettings();
 bool byVendor=rb3.Checked;
 vendorTypeCombo.Enabled=byVendor;
 contractCombo.Enabled= !byVendor;
 zoneCombo.Enabled= !byVendor;
 regionCombo.Enabled= !byVendor;
-this.LoadSettings(true);}
+if( !settingControls)this.LoadSettings(true);}
 private void LoadSettings(bool skipRestore) {
 settingControls=true;
 if( !skipRestore) {

@@ -527,8 +527,8 @@ namespace AyaNovaOL
                             ooms.Write(buffer, 0, outbytes);
                         }
 
-                        // Continue while we are still getting input data
-                    } while (outbytes == inbytes);
+                        // Continue until a read returns nothing; one may return less than asked before the end
+                    } while (outbytes > 0);
                     ret = ooms.ToArray();
                 }
                 catch (System.Exception) { }

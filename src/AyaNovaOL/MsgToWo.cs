@@ -559,7 +559,10 @@ namespace AyaNovaOL {
         void mWorkorderServicesGrid_BeforeRowInsert(object sender, Infragistics.Win.UltraWinGrid.BeforeRowInsertEventArgs e)
         {
             if (mWorkorder.Closed || mWorkorder.ServiceCompleted)
+            {
+                e.Cancel = true;
                 return;
+            }
 
             // The row is added through the business collection with its parent item, so it takes
             // part in validation and saving. The grid then shows it through binding.

@@ -145,9 +145,7 @@ namespace AyaNovaOL
                 // Assumes every item in the folder is an AppointmentItem; any other item type
                 // makes this cast throw.
                 Microsoft.Office.Interop.Outlook.AppointmentItem TestMe = (Microsoft.Office.Interop.Outlook.AppointmentItem)calendarItems[i + 1];
-                Microsoft.Office.Interop.Outlook.UserProperties props = null;
-                if (TestMe.UserProperties != null)
-                    props = TestMe.UserProperties;
+                Microsoft.Office.Interop.Outlook.UserProperties props = TestMe.UserProperties;
                 if (props != null)
                 {
                     if (props.Count > 0)
@@ -165,9 +163,9 @@ namespace AyaNovaOL
                             Util.ReleaseComObject(sourceObjectTypeProp);
                             sourceObjectTypeProp = null;
                         }
-                        Util.ReleaseComObject(props);
-                        props = null;
                     }
+                    Util.ReleaseComObject(props);
+                    props = null;
                 }
                 // Exits before the release below, so the matched item stays alive for Delete and
                 // is released afterwards.
@@ -316,7 +314,10 @@ namespace AyaNovaOL
         public MAPIFolder GetIfFolderIsAvailable(OlDefaultFolders defaultFolder, string folderString)
         {
             Microsoft.Office.Interop.Outlook.NameSpace ns = HostApplication.GetNamespace("MAPI");
-            MAPIFolder myCalendarFolder = GetFolderFromPath(ns.GetDefaultFolder(defaultFolder), folderString);
+            MAPIFolder defaultCalendarFolder = ns.GetDefaultFolder(defaultFolder);
+            MAPIFolder myCalendarFolder = GetFolderFromPath(defaultCalendarFolder, folderString);
+            if (myCalendarFolder != defaultCalendarFolder)
+                Util.ReleaseComObject(defaultCalendarFolder);
             if (ns != null)
             {
                 Util.ReleaseComObject(ns);
@@ -342,11 +343,9 @@ namespace AyaNovaOL
             for (int i = 0; i < subFolders.Count; i++)
             {
                 // 1-based Folders collection.
-                MAPIFolder subFolder = parent.Folders[i + 1];
+                MAPIFolder subFolder = subFolders[i + 1];
                 MAPIFolder tempFolder = GetFolderFromPath(subFolder, folderPath);
-                // Returns the direct child whose subtree contained the match, not necessarily the
-                // deepest matching folder.
-                if (tempFolder != null) { Util.ReleaseComObject(subFolders); subFolders = null; return subFolder; }
+                if (tempFolder != null) { Util.ReleaseComObject(subFolders); subFolders = null; return tempFolder; }
                 Util.ReleaseComObject(subFolder);
                 subFolder = null;
             }
@@ -476,9 +475,9 @@ namespace AyaNovaOL
                                     Util.ReleaseComObject(sourceInfoProp);
                                     sourceInfoProp = null;
                                 }
-                                Util.ReleaseComObject(props);
-                                props = null;
                             }
+                            Util.ReleaseComObject(props);
+                            props = null;
                         }
                     }
                     Util.ReleaseComObject(tempEntry);

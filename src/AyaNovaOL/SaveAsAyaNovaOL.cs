@@ -87,8 +87,8 @@ namespace AyaNovaOL
 
 
         /// <summary>
-        /// Any exception while loading or writing a record is swallowed here. That record is then
-        /// left unsaved and the loop in Save moves on without a message.
+        /// Any exception while loading or writing a record goes on to the loop in Save, which
+        /// reports it and moves on to the next id.
         /// </summary>
         private void ProcessID(Guid id)
         {
@@ -181,7 +181,7 @@ namespace AyaNovaOL
             }
             catch
             {
-
+                throw;
             }
 
         }

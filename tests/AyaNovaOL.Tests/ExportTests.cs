@@ -145,6 +145,18 @@ namespace AyaNovaOL.Tests
                 Vendor vendor = Host.Stored<Vendor>("Contoso Head Office");
                 Assert.Equal(VendorTypes.Leasing, vendor.VendorType);
                 Assert.Equal("555-0201", vendor.Phone1);
+
+                // Reopened on the stored vendor kind, the vendor type is the list to choose from.
+                bool vendorTypeEnabled = false, regionEnabled = true;
+                using (new Dialogs(f =>
+                {
+                    vendorTypeEnabled = Dialogs.Field<GZUltraComboEditor>(f, "vendorTypeCombo").Enabled;
+                    regionEnabled = Dialogs.Field<GZUltraComboEditor>(f, "regionCombo").Enabled;
+                    Dialogs.Field<Button>(f, "cancelButton").PerformClick();
+                }))
+                    Host.Button(host.Explorer.CommandBars, "All contacts in this folder").Execute();
+                Assert.True(vendorTypeEnabled);
+                Assert.False(regionEnabled);
             }
         }
 
