@@ -527,7 +527,7 @@ namespace AyaNovaOL
                             ooms.Write(buffer, 0, outbytes);
                         }
 
-                        // Continue until a read returns nothing; one may return less than asked before the end
+                        // Continue until a read returns nothing; a read may stop short of the end
                     } while (outbytes > 0);
                     ret = ooms.ToArray();
                 }
