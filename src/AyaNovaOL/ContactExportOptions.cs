@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using GARRATO.AyaNova.BLL;
 using GARRATO.WinForm.Controls;
-using A;
 
 namespace AyaNovaOL {
 public class ContactExportOptions : Form {

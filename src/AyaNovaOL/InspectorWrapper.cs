@@ -9,7 +9,7 @@ using GARRATO.AyaNova.BLL;
 
 namespace AyaNovaOL
 {
-    partial class InspectorWrapper : A.CB
+    partial class InspectorWrapper : WrapperClass
     {
         public Microsoft.Office.Core.CommandBarButton btnAbout;
         public Microsoft.Office.Core.CommandBarButton btnOptions;

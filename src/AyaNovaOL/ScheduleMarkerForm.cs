@@ -7,7 +7,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using GARRATO.WinForm.Controls;
 using System.Drawing;
-using A;
 #endregion
 
 namespace AyaNovaOL

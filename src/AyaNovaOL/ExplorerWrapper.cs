@@ -3,11 +3,10 @@ using Microsoft.Office.Interop.Outlook;
 using Office = Microsoft.Office.Core;
 using System.Windows.Forms;
 using GARRATO.AyaNova.BLL;
-using AyaNovaOL;
 
-namespace A
+namespace AyaNovaOL
 {
-    internal partial class DB : CB
+    internal partial class ExplorerWrapper : WrapperClass
     {
         private bool m_IsInitializing = true;
 
@@ -29,7 +28,7 @@ namespace A
         //primary common object
         private Microsoft.Office.Interop.Outlook.Explorer m_Parent;
         //associated explorer
-        public DB(Microsoft.Office.Interop.Outlook.Explorer parentExplorer)
+        public ExplorerWrapper(Microsoft.Office.Interop.Outlook.Explorer parentExplorer)
         {
 
             // The flag is still true after CreateToolBar, so the current folder gets the same
@@ -363,4 +362,4 @@ namespace A
 
     }//end of class
 
-}//end of namespace A
+}//end of namespace AyaNovaOL

@@ -2,9 +2,9 @@ using System;
 using Microsoft.Office.Interop.Outlook;
 using Office = Microsoft.Office.Core;
 
-namespace A
+namespace AyaNovaOL
 {
-    internal partial class DB
+    internal partial class ExplorerWrapper
     {
         private Office.CommandBar m_toolBar;
 

@@ -2,17 +2,16 @@ using System;
 using Microsoft.Office.Interop.Outlook;
 using Office = Microsoft.Office.Core;
 using System.Windows.Forms;
-using AyaNovaOL;
 
-namespace A
+namespace AyaNovaOL
 {
     /// <summary>
     /// Base for wrappers; each gets a new Guid that DoClosed passes to WrapperClosed subscribers.
     /// </summary>
-    internal abstract class CB
+    internal abstract class WrapperClass
     {
-        public event global::AyaNovaOL.WrapperClosedDelegate WrapperClosed;
-        public CB()
+        public event WrapperClosedDelegate WrapperClosed;
+        public WrapperClass()
         {
             WrapperId = Guid.NewGuid();
         }

@@ -30,7 +30,7 @@ namespace AyaNovaOL
         /// Open wrappers keyed by their ID. Holding them here keeps each wrapper referenced until
         /// its Closed event removes it.
         /// </summary>
-        private Dictionary<Guid, A.CB> m_inspector_contacts;
+        private Dictionary<Guid, WrapperClass> m_inspector_contacts;
 
         #endregion
 
@@ -138,7 +138,7 @@ namespace AyaNovaOL
 
         void explorer_wrapped(Explorer explorer)
         {
-            var explorer_contact = new A.DB(explorer);
+            var explorer_contact = new ExplorerWrapper(explorer);
             explorer_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
             // Assigning through the indexer replaces an entry with the same ID instead of throwing
             // as Add would.
