@@ -11,7 +11,7 @@ namespace AyaNovaOL
         private bool m_IsInitializing = true;
 
         /// <summary>
-        /// These stay set for the life of the toolbar; tbPopup_Loaded sets every one of them back
+        /// These stay set for the life of the toolbar; Explorer_Close sets every one of them back
         /// to null.
         /// </summary>
         public Office.CommandBarButton btnAbout;
@@ -48,7 +48,7 @@ namespace AyaNovaOL
         }
 
         /// <summary>
-        /// Only the constructor and tbPopup_Loaded assign this; after teardown it is null, and any
+        /// Only the constructor and Explorer_Close assign this; after teardown it is null, and any
         /// handler that reads Parent.CurrentFolder would throw.
         /// </summary>
         public Microsoft.Office.Interop.Outlook.Explorer Parent
@@ -67,7 +67,7 @@ namespace AyaNovaOL
         /// Tears down in order: remove the toolbar while the fields still hold it, drop the COM
         /// references, collect, then tell listeners.
         /// </summary>
-        private void tbPopup_Loaded()
+        private void Explorer_Close()
         {
             this.RemoveToolBar();
 

@@ -39,7 +39,7 @@ namespace AyaNovaOL
             // The calendar branch of the import handler runs the sync.
             btnSyncFolder = AddButton(m_toolBar.Controls, "Sync AyaNova schedule", btnImportSelectedContact_Click);
 
-            this.Parent.Close += new CloseEventHandler(tbPopup_Loaded);
+            this.Parent.Close += new CloseEventHandler(Explorer_Close);
             this.Parent.BeforeFolderSwitch += new BeforeFolderSwitchEventHandler(tbFolders_SelectionChanged);
         }
 
@@ -57,7 +57,7 @@ namespace AyaNovaOL
         /// </summary>
         private void RemoveToolBar()
         {
-            this.Parent.Close -= new CloseEventHandler(tbPopup_Loaded);
+            this.Parent.Close -= new CloseEventHandler(Explorer_Close);
             this.Parent.BeforeFolderSwitch -= new BeforeFolderSwitchEventHandler(tbFolders_SelectionChanged);
 
             btnAbout.Click -= btnAbout_Click;
