@@ -26,16 +26,16 @@ private Button button1;
 public ContactExportOptions (){ InitializeComponent();}
 private void ContactExportOptions_Load(object sender, System.EventArgs e) {
 Util.Localize(this);
-Util.FillGZComboBoxWithNameIDList(OB.A(1158),regionCombo, false, Guid.Empty, true);
+Util.FillGZComboBoxWithNameIDList(StringTable.Get(1158),regionCombo, false, Guid.Empty, true);
 // The default region is chosen first. A saved region from LoadSettings then replaces it.
 Util.ComboSelectGuid(regionCombo, GARRATO.AyaNova.BLL.Region.DefaultRegionID);
-Util.FillGZComboBoxWithNameIDList(OB.A(1171),zoneCombo,false, Guid.Empty, true);
-Util.FillGZComboBoxWithNameIDList(OB.A(1196),contractCombo, false, Guid.Empty, true);
-Infragistics.Win.ValueListItem dealerItem=vendorTypeCombo.Items.Add(VendorTypes.Dealer, Util.fr.GetLocalizedText(OB.A(307)));
-Infragistics.Win.ValueListItem manufacturerItem=vendorTypeCombo.Items.Add(VendorTypes.Manufacturer, Util.fr.GetLocalizedText(OB.A(380)));
-Infragistics.Win.ValueListItem leasingItem=vendorTypeCombo.Items.Add(VendorTypes.Leasing, Util.fr.GetLocalizedText(OB.A(443)));
-Infragistics.Win.ValueListItem vendorItem=vendorTypeCombo.Items.Add(VendorTypes.Vendor, Util.fr.GetLocalizedText(OB.A(518)));
-Infragistics.Win.ValueListItem shippingItem=vendorTypeCombo.Items.Add(VendorTypes.Shipping, Util.fr.GetLocalizedText(OB.A(599)));
+Util.FillGZComboBoxWithNameIDList(StringTable.Get(1171),zoneCombo,false, Guid.Empty, true);
+Util.FillGZComboBoxWithNameIDList(StringTable.Get(1196),contractCombo, false, Guid.Empty, true);
+Infragistics.Win.ValueListItem dealerItem=vendorTypeCombo.Items.Add(VendorTypes.Dealer, Util.fr.GetLocalizedText(StringTable.Get(307)));
+Infragistics.Win.ValueListItem manufacturerItem=vendorTypeCombo.Items.Add(VendorTypes.Manufacturer, Util.fr.GetLocalizedText(StringTable.Get(380)));
+Infragistics.Win.ValueListItem leasingItem=vendorTypeCombo.Items.Add(VendorTypes.Leasing, Util.fr.GetLocalizedText(StringTable.Get(443)));
+Infragistics.Win.ValueListItem vendorItem=vendorTypeCombo.Items.Add(VendorTypes.Vendor, Util.fr.GetLocalizedText(StringTable.Get(518)));
+Infragistics.Win.ValueListItem shippingItem=vendorTypeCombo.Items.Add(VendorTypes.Shipping, Util.fr.GetLocalizedText(StringTable.Get(599)));
 // Dealer is preselected so SelectedItem is never null when SaveSettings reads it.
 vendorTypeCombo.SelectedItem=dealerItem;
 // This must run after the combos are filled, since restoring a Guid needs items to select.
@@ -158,7 +158,7 @@ this.regionCombo.AllowEmptySelection = false;
 this.regionCombo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.regionCombo.Location = new System.Drawing.Point(34, 90);
-this.regionCombo.Name = OB.A(1213);
+this.regionCombo.Name = StringTable.Get(1213);
 this.regionCombo.Size = new System.Drawing.Size(320, 21);
 this.regionCombo.TabIndex = 6;
 // 
@@ -167,18 +167,18 @@ this.regionCombo.TabIndex = 6;
 this.label2.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.label2.Location = new System.Drawing.Point(34, 74);
-this.label2.Name = OB.A(1230);
+this.label2.Name = StringTable.Get(1230);
 this.label2.Size = new System.Drawing.Size(220, 16);
 this.label2.TabIndex = 7;
-this.label2.Tag = OB.A(1252);
-this.label2.Text = OB.A(1253);
+this.label2.Tag = StringTable.Get(1252);
+this.label2.Text = StringTable.Get(1253);
 this.label2.WrapText = false;
 // zoneCombo
 // 
 this.zoneCombo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.zoneCombo.Location = new System.Drawing.Point(34, 136);
-this.zoneCombo.Name = OB.A(1276);
+this.zoneCombo.Name = StringTable.Get(1276);
 this.zoneCombo.Size = new System.Drawing.Size(320, 21);
 this.zoneCombo.TabIndex = 8;
 // 
@@ -187,11 +187,11 @@ this.zoneCombo.TabIndex = 8;
 this.label3.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.label3.Location = new System.Drawing.Point(34, 120);
-this.label3.Name = OB.A(1305);
+this.label3.Name = StringTable.Get(1305);
 this.label3.Size = new System.Drawing.Size(220, 16);
 this.label3.TabIndex = 9;
-this.label3.Tag = OB.A(1327);
-this.label3.Text = OB.A(1328);
+this.label3.Tag = StringTable.Get(1327);
+this.label3.Text = StringTable.Get(1328);
 this.label3.WrapText = false;
 // rb1
 // 
@@ -200,11 +200,11 @@ this.rb1.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
 this.rb1.AutoSize = true;
 this.rb1.Checked = true;
 this.rb1.Location = new System.Drawing.Point(22, 25);
-this.rb1.Name = OB.A(1363);
+this.rb1.Name = StringTable.Get(1363);
 this.rb1.Size = new System.Drawing.Size(78, 17);
 this.rb1.TabIndex = 10;
 this.rb1.TabStop = true;
-this.rb1.Text = OB.A(687);
+this.rb1.Text = StringTable.Get(687);
 this.rb1.UseVisualStyleBackColor = true;
 this.rb1.CheckedChanged += new System.EventHandler(this.rb1_CheckedChanged);
 // groupBox1
@@ -221,29 +221,29 @@ this.groupBox1.Controls.Add(this.label2);
 this.groupBox1.Controls.Add(this.rb2);
 this.groupBox1.Controls.Add(this.rb1);
 this.groupBox1.Location = new System.Drawing.Point(16, 22);
-this.groupBox1.Name = OB.A(1382);
+this.groupBox1.Name = StringTable.Get(1382);
 this.groupBox1.Size = new System.Drawing.Size(384, 320);
 this.groupBox1.TabIndex = 11;
 this.groupBox1.TabStop = false;
-this.groupBox1.Text = OB.A(1401);
+this.groupBox1.Text = StringTable.Get(1401);
 // 
 // ultraLabel1
 // 
 this.ultraLabel1.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.ultraLabel1.Location = new System.Drawing.Point(34, 170);
-this.ultraLabel1.Name = OB.A(1436);
+this.ultraLabel1.Name = StringTable.Get(1436);
 this.ultraLabel1.Size = new System.Drawing.Size(220, 16);
 this.ultraLabel1.TabIndex = 111;
-this.ultraLabel1.Tag = OB.A(1458);
-this.ultraLabel1.Text = OB.A(1459);
+this.ultraLabel1.Tag = StringTable.Get(1458);
+this.ultraLabel1.Text = StringTable.Get(1459);
 this.ultraLabel1.WrapText = false;
 // contractCombo
 // 
 this.contractCombo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.contractCombo.Location = new System.Drawing.Point(34, 186);
-this.contractCombo.Name = OB.A(1486);
+this.contractCombo.Name = StringTable.Get(1486);
 this.contractCombo.Size = new System.Drawing.Size(320, 21);
 this.contractCombo.TabIndex = 110;
 // 
@@ -252,11 +252,11 @@ this.contractCombo.TabIndex = 110;
 this.ultraLabel2.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
                     | AnchorStyles.Right)));
 this.ultraLabel2.Location = new System.Drawing.Point(34, 257);
-this.ultraLabel2.Name = OB.A(810);
+this.ultraLabel2.Name = StringTable.Get(810);
 this.ultraLabel2.Size = new System.Drawing.Size(216, 21);
 this.ultraLabel2.TabIndex = 109;
-this.ultraLabel2.Tag = OB.A(836);
-this.ultraLabel2.Text = OB.A(837);
+this.ultraLabel2.Tag = StringTable.Get(836);
+this.ultraLabel2.Text = StringTable.Get(837);
 this.ultraLabel2.WrapText = false;
 // vendorTypeCombo
 // 
@@ -265,7 +265,7 @@ this.vendorTypeCombo.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.
                     | AnchorStyles.Right)));
 this.vendorTypeCombo.Enabled = false;
 this.vendorTypeCombo.Location = new System.Drawing.Point(34, 278);
-this.vendorTypeCombo.Name = OB.A(890);
+this.vendorTypeCombo.Name = StringTable.Get(890);
 this.vendorTypeCombo.Size = new System.Drawing.Size(321, 21);
 this.vendorTypeCombo.TabIndex = 108;
 // 
@@ -275,10 +275,10 @@ this.rb3.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
                     | AnchorStyles.Right)));
 this.rb3.AutoSize = true;
 this.rb3.Location = new System.Drawing.Point(22, 231);
-this.rb3.Name = OB.A(1511);
+this.rb3.Name = StringTable.Get(1511);
 this.rb3.Size = new System.Drawing.Size(86, 17);
 this.rb3.TabIndex = 12;
-this.rb3.Text = OB.A(787);
+this.rb3.Text = StringTable.Get(787);
 this.rb3.UseVisualStyleBackColor = true;
 this.rb3.CheckedChanged += new System.EventHandler(this.rb3_CheckedChanged);
 // rb2
@@ -287,10 +287,10 @@ this.rb2.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left)
                     | AnchorStyles.Right)));
 this.rb2.AutoSize = true;
 this.rb2.Location = new System.Drawing.Point(22, 42);
-this.rb2.Name = OB.A(1530);
+this.rb2.Name = StringTable.Get(1530);
 this.rb2.Size = new System.Drawing.Size(106, 17);
 this.rb2.TabIndex = 11;
-this.rb2.Text = OB.A(737);
+this.rb2.Text = StringTable.Get(737);
 this.rb2.UseVisualStyleBackColor = true;
 this.rb2.CheckedChanged += new System.EventHandler(this.rb2_CheckedChanged);
 // cancelButton
@@ -300,7 +300,7 @@ this.cancelButton.DialogResult = DialogResult.Cancel;
 this.cancelButton.FlatStyle = FlatStyle.Popup;
 this.cancelButton.Image = AyaNovaOL.Properties.Resources.Cancel24;
 this.cancelButton.Location = new System.Drawing.Point(16, 432);
-this.cancelButton.Name = OB.A(1557);
+this.cancelButton.Name = StringTable.Get(1557);
 this.cancelButton.Size = new System.Drawing.Size(56, 35);
 this.cancelButton.TabIndex = 32;
 this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
@@ -310,17 +310,17 @@ this.OKButton.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right
 this.OKButton.FlatStyle = FlatStyle.Popup;
 this.OKButton.Image = AyaNovaOL.Properties.Resources.OK24;
 this.OKButton.Location = new System.Drawing.Point(344, 432);
-this.OKButton.Name = OB.A(237);
+this.OKButton.Name = StringTable.Get(237);
 this.OKButton.Size = new System.Drawing.Size(56, 35);
 this.OKButton.TabIndex = 33;
 this.OKButton.Click += new System.EventHandler(this.OKButton_Click);
 // button1
 // 
 this.button1.Location = new System.Drawing.Point(16, 359);
-this.button1.Name = OB.A(915);
+this.button1.Name = StringTable.Get(915);
 this.button1.Size = new System.Drawing.Size(189, 23);
 this.button1.TabIndex = 34;
-this.button1.Text = OB.A(928);
+this.button1.Text = StringTable.Get(928);
 this.button1.UseVisualStyleBackColor = true;
 this.button1.Click += new System.EventHandler(this.button1_Click);
 // ContactExportOptions
@@ -333,8 +333,8 @@ this.Controls.Add(this.OKButton);
 this.Controls.Add(this.cancelButton);
 this.Controls.Add(this.groupBox1);
 this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-this.Name = OB.A(1576);
-this.Text = OB.A(1617);
+this.Name = StringTable.Get(1576);
+this.Text = StringTable.Get(1617);
 this.Load += new System.EventHandler(this.ContactExportOptions_Load);
 ((System.ComponentModel.ISupportInitialize)(this.regionCombo)).EndInit();
 ((System.ComponentModel.ISupportInitialize)(this.zoneCombo)).EndInit();

@@ -95,17 +95,6 @@ namespace AyaNovaOL
         internal const string nameColumn = "Name";
         internal const string idColumn = "ID";
     }
-
-    /// <summary>
-    /// Hidden strings, at the same offsets as StringTable.
-    /// </summary>
-    internal static class OB
-    {
-        internal static string A(int offset)
-        {
-            return StringTable.Get(offset);
-        }
-    }
 }
 
 namespace AyaNova.PlugIn.AyaNovaOL

@@ -20,18 +20,18 @@ namespace AyaNovaOL
         /// Name of the subfolder under the default calendar that holds the synced entries. It is
         /// looked up by path substring and created if no match is found.
         /// </summary>
-        private static readonly string CalendarFolderName = OB.A(2008);
+        private static readonly string CalendarFolderName = StringTable.Get(2008);
         /// <summary>
         /// User property written on every synced entry. It holds the source TypeAndID as text, and
         /// it is the only mark that tells synced entries apart from anything else in the folder.
         /// </summary>
-        private static readonly string SourceInfoPropertyName = OB.A(2226);
+        private static readonly string SourceInfoPropertyName = StringTable.Get(2226);
         /// <summary>
         /// Used when hashing new appointments and when hashing entries read back from Outlook. Both
         /// sides must share this format or no hash will ever match.
         /// </summary>
-        private static readonly string HashDateFormat = OB.A(2655);
-        private static readonly string Separator = OB.A(28);
+        private static readonly string HashDateFormat = StringTable.Get(2655);
+        private static readonly string Separator = StringTable.Get(28);
 
         private Microsoft.Office.Interop.Outlook.Application _hostApplication;
         private LocalizedTextTable _localTextTable;
@@ -107,7 +107,7 @@ namespace AyaNovaOL
                 // Localized once per instance. SyncAppointments does not reset it, so it lives as
                 // long as this object.
                 if (_locationScheduleMarker == null)
-                    _locationScheduleMarker = LocalTextTable.GetLocalizedText(OB.A(2481));
+                    _locationScheduleMarker = LocalTextTable.GetLocalizedText(StringTable.Get(2481));
                 return _locationScheduleMarker;
             }
         }
@@ -117,7 +117,7 @@ namespace AyaNovaOL
             get
             {
                 if (_locationWorkorderService == null)
-                    _locationWorkorderService = LocalTextTable.GetLocalizedText(OB.A(2514));
+                    _locationWorkorderService = LocalTextTable.GetLocalizedText(StringTable.Get(2514));
                 return _locationWorkorderService;
             }
         }
@@ -185,7 +185,7 @@ namespace AyaNovaOL
                 RetVal = null;
             }
             else
-                throw new System.ApplicationException(string.Concat(OB.A(2276), DeleteMe.ToString(), OB.A(2436)));
+                throw new System.ApplicationException(string.Concat(StringTable.Get(2276), DeleteMe.ToString(), StringTable.Get(2436)));
         }
         /// <summary>
         /// From a pseudoAppointmentInfo, write the appointment to the outlook calendar
@@ -281,12 +281,12 @@ namespace AyaNovaOL
                 //WO: Get workorder number, client name and raw text
                 WorkorderServiceList.WorkorderServiceListInfo wo = WorkorderServiceList.GetListForSingleItem(ApptListItem.WorkorderID)[0];
 
-                RetVal.Subject = string.Concat(ApptListItem.ServiceNumber.ToString(), OB.A(2571), wo.LT_O_Client.Display);
+                RetVal.Subject = string.Concat(ApptListItem.ServiceNumber.ToString(), StringTable.Get(2571), wo.LT_O_Client.Display);
                 RetVal.Location = LocationWorkorderService;
                 RetVal.Start = ApptListItem.StartDateTime;
                 RetVal.End = ApptListItem.EndDateTime;
                 RetVal.AvailableTime= true;                
-                RetVal.Body = string.Concat(ApptListItem.Subject, OB.A(2574), PhoneBook(wo.LT_O_Client.Value));
+                RetVal.Body = string.Concat(ApptListItem.Subject, StringTable.Get(2574), PhoneBook(wo.LT_O_Client.Value));
                 RetVal.SourceObjectInfo = new TypeAndID(ApptListItem.SourceObjectType, ApptListItem.SourceObjectID);
             }
 
@@ -374,7 +374,7 @@ namespace AyaNovaOL
 
             // Parses the stored text back into a TypeAndID by calling a public static method on
             // TypeAndID by name through reflection.
-            RetVal.SourceObjectInfo = (TypeAndID)typeof(TypeAndID).InvokeMember(OB.A(2680),
+            RetVal.SourceObjectInfo = (TypeAndID)typeof(TypeAndID).InvokeMember(StringTable.Get(2680),
                 BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null,
                 new object[] { sourceInfoProp.Value.ToString() });
             StringBuilder HashMe = new StringBuilder();
@@ -433,14 +433,14 @@ namespace AyaNovaOL
             DateTime StartRange = DateTime.Now.AddMinutes(-1);
 
             if (_debug) ShowMessageBox("OutLook Sync: Looking at existing AyaNova calendar\r\n" +
-                StartRange.ToString() + " through:" + StartRange.AddYears(1).ToString() + OB.A(2772));
+                StartRange.ToString() + " through:" + StartRange.AddYears(1).ToString() + StringTable.Get(2772));
 
             List<ExistingAppointmentStruct> ExistingAppointments = new List<ExistingAppointmentStruct>();
             List<AppointmentStruct> CreateAppointments = new List<AppointmentStruct>();
             AppointmentList AList = null;
             try
             {
-                if (_debug) { ShowMessageBox(OB.A(2779)); }
+                if (_debug) { ShowMessageBox(StringTable.Get(2779)); }
                 //***
                 //GET EXISTING APPOINTMENTS FROM OUTLOOK AS LIST
                 //***
@@ -486,9 +486,9 @@ namespace AyaNovaOL
                 Util.ReleaseComObject(existingCalendarEntries);
                 existingCalendarEntries = null;
 
-                if (_debug) ShowMessageBox(ExistingAppointments.Count.ToString() + OB.A(2892));
+                if (_debug) ShowMessageBox(ExistingAppointments.Count.ToString() + StringTable.Get(2892));
 
-                if (_debug) { ShowMessageBox(OB.A(3044)); }
+                if (_debug) { ShowMessageBox(StringTable.Get(3044)); }
                 //***
                 //GET APPOINTMENTS FROM AYANOVA CALENDAR AS A LIST
                 //***
@@ -588,8 +588,8 @@ namespace AyaNovaOL
                     }
                 }
 
-                if (_debug) { ShowMessageBox(CreateAppointments.Count.ToString() + OB.A(3238)); }
-                if (_debug) { ShowMessageBox(OB.A(3339)); }
+                if (_debug) { ShowMessageBox(CreateAppointments.Count.ToString() + StringTable.Get(3238)); }
+                if (_debug) { ShowMessageBox(StringTable.Get(3339)); }
 
                 //***
                 //REMOVE ANY OUTLOOK APPOINTMENTS THAT ARE CHANGED OR DELETED IN AYANOVA BY COMPARING HASHES
@@ -599,21 +599,21 @@ namespace AyaNovaOL
                 if (_debug)
                 {
                     StringBuilder sbDebug = new StringBuilder();
-                    sbDebug.Append(OB.A(3531));
+                    sbDebug.Append(StringTable.Get(3531));
                     foreach (AppointmentStruct appt in CreateAppointments)
                     {
                         sbDebug.Append(appt.Subject);
-                        sbDebug.Append(OB.A(3558));
+                        sbDebug.Append(StringTable.Get(3558));
                         sbDebug.Append(appt.Hash);
                         sbDebug.Append(Separator);
                     }
                     ShowMessageBox(sbDebug.ToString());
                     sbDebug.Length = 0;
-                    sbDebug.Append(OB.A(3567));
+                    sbDebug.Append(StringTable.Get(3567));
                     foreach (ExistingAppointmentStruct appt in ExistingAppointments)
                     {
                         sbDebug.Append(appt.SourceObjectInfo.ToString());
-                        sbDebug.Append(OB.A(3558));
+                        sbDebug.Append(StringTable.Get(3558));
                         sbDebug.Append(appt.Hash);
                         sbDebug.Append(Separator);
                     }
@@ -646,8 +646,8 @@ namespace AyaNovaOL
                         removedCount = removedCount + 1;
                     }
                 }
-                if (_debug) { ShowMessageBox(removedCount.ToString() + OB.A(3588)); }
-                if (_debug) { ShowMessageBox(OB.A(3657)); }
+                if (_debug) { ShowMessageBox(removedCount.ToString() + StringTable.Get(3588)); }
+                if (_debug) { ShowMessageBox(StringTable.Get(3657)); }
 
                 //***
                 //CREATE NEW OUTLOOK APPOINTMENTS THAT DO NOT EXIST IN OUTLOOK YET
@@ -680,13 +680,13 @@ namespace AyaNovaOL
                     }
                 }
 
-                if (_debug) { ShowMessageBox(countNotReplicated.ToString() + OB.A(3861)); }
+                if (_debug) { ShowMessageBox(countNotReplicated.ToString() + StringTable.Get(3861)); }
                 if (_debug)
                 {
                     if (CreateAppointments.Count > 0)
-                        ShowMessageBox(OB.A(4013) + CreateAppointments.Count.ToString() + OB.A(4034));
+                        ShowMessageBox(StringTable.Get(4013) + CreateAppointments.Count.ToString() + StringTable.Get(4034));
                     else
-                        ShowMessageBox(OB.A(4137));
+                        ShowMessageBox(StringTable.Get(4137));
                 }
 
                 // Remaining items are new or changed. Their stale copies were already deleted
@@ -702,7 +702,7 @@ namespace AyaNovaOL
             }
             finally
             {
-                if (_debug) { ShowMessageBox(OB.A(4210)); }
+                if (_debug) { ShowMessageBox(StringTable.Get(4210)); }
                 // The folder is released and nulled so the next sync resolves it again. The client
                 // cache is dropped so client text is rebuilt next run.
                 if (_outlookMyCalendarFolder != null)//COM objects so scoping doesn't release them
@@ -716,7 +716,7 @@ namespace AyaNovaOL
                     _hashAyanovaUsers.Clear();
                     _hashAyanovaUsers = null;
                 }
-                if (_debug) { ShowMessageBox(OB.A(4316)); }
+                if (_debug) { ShowMessageBox(StringTable.Get(4316)); }
             }
 
         }
