@@ -89,16 +89,16 @@ namespace AyaNovaOL
             // preselected below.
             var vt =
                 cmbVendorType.Items.Add(VendorTypes.Dealer,
-                    Util.fr.GetLocalizedText(StringTable.Get(307)));
+                    Util.LocaleText.GetLocalizedText(StringTable.Get(307)));
             var mfgitem =
-                cmbVendorType.Items.Add(VendorTypes.Manufacturer, Util.fr.GetLocalizedText(StringTable.Get(380)));
+                cmbVendorType.Items.Add(VendorTypes.Manufacturer, Util.LocaleText.GetLocalizedText(StringTable.Get(380)));
             var suppitem =
-                cmbVendorType.Items.Add(VendorTypes.Leasing, Util.fr.GetLocalizedText(StringTable.Get(443)));
+                cmbVendorType.Items.Add(VendorTypes.Leasing, Util.LocaleText.GetLocalizedText(StringTable.Get(443)));
             var outsideitem =
                 cmbVendorType.Items.Add(VendorTypes.Vendor,
-                    Util.fr.GetLocalizedText(StringTable.Get(518)));
+                    Util.LocaleText.GetLocalizedText(StringTable.Get(518)));
             var insideitem = cmbVendorType.Items.Add(VendorTypes.Shipping,
-                Util.fr.GetLocalizedText(StringTable.Get(599)));
+                Util.LocaleText.GetLocalizedText(StringTable.Get(599)));
             cmbVendorType.SelectedItem = vt;
             // Runs after the combo is filled.
             Util.Localize(this);

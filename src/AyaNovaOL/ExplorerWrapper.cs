@@ -308,7 +308,7 @@ namespace AyaNovaOL
                     }
                     else
                     {
-                        OutlookCalendarSync objBusy = new OutlookCalendarSync(this.Parent.Application, Util.fr);
+                        OutlookCalendarSync objBusy = new OutlookCalendarSync(this.Parent.Application, Util.LocaleText);
                         try
                         {
                             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;

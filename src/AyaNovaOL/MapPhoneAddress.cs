@@ -135,28 +135,28 @@ namespace AyaNovaOL
         {
             if (_rbnClient.Checked)
             {
-                _lblPhone1.Text = Util.fr.GetLocalizedText("MapPhoneAddress.ClientPhone1");
-                _lblPhone2.Text = Util.fr.GetLocalizedText("MapPhoneAddress.ClientPhone2");
-                _lblPhone3.Text = Util.fr.GetLocalizedText("MapPhoneAddress.ClientPhone3");
-                _lblPhone4.Text = Util.fr.GetLocalizedText("MapPhoneAddress.ClientPhone4");
-                _lblPhone5.Text = Util.fr.GetLocalizedText("MapPhoneAddress.ClientPhone5");
+                _lblPhone1.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.ClientPhone1");
+                _lblPhone2.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.ClientPhone2");
+                _lblPhone3.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.ClientPhone3");
+                _lblPhone4.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.ClientPhone4");
+                _lblPhone5.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.ClientPhone5");
 
             }
             else if (_rbnHeadOffice.Checked)
             {
-                _lblPhone1.Text = Util.fr.GetLocalizedText("MapPhoneAddress.HeadOfficePhone1");
-                _lblPhone2.Text = Util.fr.GetLocalizedText("MapPhoneAddress.HeadOfficePhone2");
-                _lblPhone3.Text = Util.fr.GetLocalizedText("MapPhoneAddress.HeadOfficePhone3");
-                _lblPhone4.Text = Util.fr.GetLocalizedText("MapPhoneAddress.HeadOfficePhone4");
-                _lblPhone5.Text = Util.fr.GetLocalizedText("MapPhoneAddress.HeadOfficePhone5");
+                _lblPhone1.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.HeadOfficePhone1");
+                _lblPhone2.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.HeadOfficePhone2");
+                _lblPhone3.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.HeadOfficePhone3");
+                _lblPhone4.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.HeadOfficePhone4");
+                _lblPhone5.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.HeadOfficePhone5");
             }
             else if (_rbnVendor.Checked)
             {
-                _lblPhone1.Text = Util.fr.GetLocalizedText("MapPhoneAddress.VendorPhone1");
-                _lblPhone2.Text = Util.fr.GetLocalizedText("MapPhoneAddress.VendorPhone2");
-                _lblPhone3.Text = Util.fr.GetLocalizedText("MapPhoneAddress.VendorPhone3");
-                _lblPhone4.Text = Util.fr.GetLocalizedText("MapPhoneAddress.VendorPhone4");
-                _lblPhone5.Text = Util.fr.GetLocalizedText("MapPhoneAddress.VendorPhone5");
+                _lblPhone1.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.VendorPhone1");
+                _lblPhone2.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.VendorPhone2");
+                _lblPhone3.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.VendorPhone3");
+                _lblPhone4.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.VendorPhone4");
+                _lblPhone5.Text = Util.LocaleText.GetLocalizedText("MapPhoneAddress.VendorPhone5");
             }
 
         }

@@ -297,11 +297,11 @@ namespace AyaNovaOL {
             // PrefsServiceNumberPrefixText, then "1042".
             if (mWorkorder.WorkorderService.ServiceNumber != 0)
             {
-                this.Text = Util.fr.GetLocalizedText(ANOLMsgs.MSGWO_MSG_FORMTITLE_PREFIX) + Formatting.PrefsServiceNumberPrefixText + mWorkorder.WorkorderService.ServiceNumber.ToString();
+                this.Text = Util.LocaleText.GetLocalizedText(ANOLMsgs.MSGWO_MSG_FORMTITLE_PREFIX) + Formatting.PrefsServiceNumberPrefixText + mWorkorder.WorkorderService.ServiceNumber.ToString();
             }
             else
             {
-                this.Text = Util.fr.GetLocalizedText(ANOLMsgs.MSGWO_MSG_FORMTITLE_PREFIX);
+                this.Text = Util.LocaleText.GetLocalizedText(ANOLMsgs.MSGWO_MSG_FORMTITLE_PREFIX);
             }
 
 			// Rates and scheduleable users must be loaded before SetupDataBindings, because

@@ -70,7 +70,7 @@ namespace AyaNovaOL
             //Close the form if no rights
             if (AyaBizUtils.Right(StringTable.Get(17771))<(int)SecurityLevelTypes.ReadOnly )
                 {
-                System.Windows.Forms.DialogResult rslt=System.Windows.Forms.MessageBox.Show(string.Format(Util.fr.GetLocalizedText(StringTable.Get(17814)), Util.fr.GetLocalizedText(StringTable.Get(2481))) );
+                System.Windows.Forms.DialogResult rslt=System.Windows.Forms.MessageBox.Show(string.Format(Util.LocaleText.GetLocalizedText(StringTable.Get(17814)), Util.LocaleText.GetLocalizedText(StringTable.Get(2481))) );
                 Close();
                 // Returning here skips filling and binding, so nothing is fetched for a user
                 // without rights.
@@ -97,7 +97,7 @@ namespace AyaNovaOL
             // A non-empty FollowID means the marker follows another record, so the title changes
             // to say so.
             if(m_scheduleMarker.FollowID!=Guid.Empty)
-                this.Text=Util.fr.GetLocalizedText(StringTable.Get(17891));
+                this.Text=Util.LocaleText.GetLocalizedText(StringTable.Get(17891));
 
             this.Visible=true; //Show it now that the size and position are set
             }
@@ -406,17 +406,17 @@ namespace AyaNovaOL
                     {
                     // The global choice uses the fixed ScheduleMarkerGlobalSourceID, so the final
                     // selection loop can match it by ID like any other item.
-                    ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.Global,ScheduleMarker.ScheduleMarkerGlobalSourceID),Util.fr.GetLocalizedText(StringTable.Get(17980)));
+                    ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.Global,ScheduleMarker.ScheduleMarkerGlobalSourceID),Util.LocaleText.GetLocalizedText(StringTable.Get(17980)));
                     GenericNVList dispatchGroupPickList=GenericNVList.GetList(StringTable.Get(17997), StringTable.Get(16531), StringTable.Get(16538), true, false,true);
                     for(int i=0;i<dispatchGroupPickList.Count;i++)
-                        ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.Region,new Guid(dispatchGroupPickList.BindableList[i].Key.ToString())),Util.fr.GetLocalizedText(StringTable.Get(18012))+StringTable.Get(18029) + dispatchGroupPickList.BindableList[i].Value.ToString());
+                        ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.Region,new Guid(dispatchGroupPickList.BindableList[i].Key.ToString())),Util.LocaleText.GetLocalizedText(StringTable.Get(18012))+StringTable.Get(18029) + dispatchGroupPickList.BindableList[i].Value.ToString());
                     }
             //now list the users available
             UserListScheduleable ulsp=UserListScheduleable.GetList();
             foreach (UserListScheduleable.UserListScheduleableInfo uf in ulsp)
                 {
                 if (uf.Active)
-                    ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.User,uf.ID), Util.fr.GetLocalizedText(StringTable.Get(18036))+StringTable.Get(18029) + uf.Name(Util.GlobalSettings.DefaultScheduleableUserNameDisplayFormat));
+                    ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.User,uf.ID), Util.LocaleText.GetLocalizedText(StringTable.Get(18036))+StringTable.Get(18029) + uf.Name(Util.GlobalSettings.DefaultScheduleableUserNameDisplayFormat));
                 }
             //If this item is set then make sure that it's there (active user items only are shown on the above fill)
             if(m_scheduleMarker.ScheduleMarkerSourceType==ScheduleMarkerSourceTypes.User)
@@ -429,7 +429,7 @@ namespace AyaNovaOL
                         {
                             if (!uf.Active)
                             {
-                                ValueListItem newItem=ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.User, uf.ID), Util.fr.GetLocalizedText(StringTable.Get(18036))+StringTable.Get(18029) + uf.Name(Util.GlobalSettings.DefaultScheduleableUserNameDisplayFormat));
+                                ValueListItem newItem=ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.User, uf.ID), Util.LocaleText.GetLocalizedText(StringTable.Get(18036))+StringTable.Get(18029) + uf.Name(Util.GlobalSettings.DefaultScheduleableUserNameDisplayFormat));
                             newItem.Appearance.ForeColor=System.Drawing.SystemColors.GrayText;
                             }
 
@@ -444,7 +444,7 @@ namespace AyaNovaOL
                     DispatchZonePickList dispatchGroupPickList=DispatchZonePickList.GetList(true);
                     foreach(DispatchZonePickList.DispatchZonePickListInfo dispatchGroupPickListInfo in dispatchGroupPickList)
                         if(dispatchGroupPickListInfo.Active)
-                            ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.DispatchZone,dispatchGroupPickListInfo.ID),Util.fr.GetLocalizedText(StringTable.Get(18049))+StringTable.Get(18029) + dispatchGroupPickListInfo.Name);
+                            ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.DispatchZone,dispatchGroupPickListInfo.ID),Util.LocaleText.GetLocalizedText(StringTable.Get(18049))+StringTable.Get(18029) + dispatchGroupPickListInfo.Name);
                         
                     if(m_scheduleMarker.ScheduleMarkerSourceType==ScheduleMarkerSourceTypes.DispatchZone)
                         {//Make sure it's there
@@ -454,7 +454,7 @@ namespace AyaNovaOL
                                 {
                                     if (!dispatchGroupPickListInfo.Active)
                                     {
-                                        ValueListItem newItem = ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.DispatchZone, dispatchGroupPickListInfo.ID), Util.fr.GetLocalizedText(StringTable.Get(18049))+StringTable.Get(18029) + dispatchGroupPickListInfo.Name);
+                                        ValueListItem newItem = ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.DispatchZone, dispatchGroupPickListInfo.ID), Util.LocaleText.GetLocalizedText(StringTable.Get(18049))+StringTable.Get(18029) + dispatchGroupPickListInfo.Name);
                                         newItem.Appearance.ForeColor = System.Drawing.SystemColors.GrayText;
                                     }
 
@@ -469,7 +469,7 @@ namespace AyaNovaOL
                     foreach (ScheduleableUserGroupPickList.ScheduleableUserGroupPickListInfo g in schedulableGroupPickList)
                     {
                         if (g.Active)
-                            ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.ScheduleableUserGroup, g.ID), Util.fr.GetLocalizedText(StringTable.Get(18078))+StringTable.Get(18029) + g.Name);
+                            ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.ScheduleableUserGroup, g.ID), Util.LocaleText.GetLocalizedText(StringTable.Get(18078))+StringTable.Get(18029) + g.Name);
 
                     }
                     if (m_scheduleMarker.ScheduleMarkerSourceType == ScheduleMarkerSourceTypes.ScheduleableUserGroup)
@@ -480,7 +480,7 @@ namespace AyaNovaOL
                             {
                                 if (!g.Active)
                                 {
-                                    ValueListItem newItem = ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.ScheduleableUserGroup, g.ID), Util.fr.GetLocalizedText(StringTable.Get(18078))+StringTable.Get(18029) + g.Name);
+                                    ValueListItem newItem = ultraComboEditor_SOURCE.Items.Add(new TypeAndID(RootObjectTypes.ScheduleableUserGroup, g.ID), Util.LocaleText.GetLocalizedText(StringTable.Get(18078))+StringTable.Get(18029) + g.Name);
                                 newItem.Appearance.ForeColor = System.Drawing.SystemColors.GrayText;
                                 }
 

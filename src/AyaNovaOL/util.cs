@@ -24,10 +24,10 @@ namespace AyaNovaOL
         #region Globals
 
         //ultragrid layout data
-        internal static UIUserGridLastViews fv;//grid layout/column state cache
+        internal static UIUserGridLastViews GridLastViews;//grid layout/column state cache
 
         //localized text table
-        internal static LocalizedTextTable fr = null;
+        internal static LocalizedTextTable LocaleText = null;
         //global settings (apply to whole system)
         public static Global GlobalSettings = null;
 
@@ -200,7 +200,7 @@ namespace AyaNovaOL
                         DialogResult r = MessageBox.Show("This type of connection (Client or Head Office account) can not be supported by AyaNova OL");
                         return false;
                     }
-                    fr = LocalizedTextTable.Load(iu.DefaultLanguage);//fetch localized text for the person and their language
+                    LocaleText = LocalizedTextTable.Load(iu.DefaultLanguage);//fetch localized text for the person and their language
                     // The setting is cleared and then read back through the property.
                     // GlobalSettings receives whatever the getter supplies after the reset.
                     AyaBizUtils.GlobalSettings = null;
@@ -209,9 +209,9 @@ namespace AyaNovaOL
                     // The same Region instance is handed to the business layer, so both sides use
                     // one regional setting.
                     AyaBizUtils.RegionalSettings = RegionalSettings;
-                    // FetchGridLayout and FetchGridLayoutBAND1 read fv without a null check, so
+                    // FetchGridLayout and FetchGridLayoutBAND1 read GridLastViews without a null check, so
                     // they must only run after a successful Login.
-                    fv = UIUserGridLastViews.GetItems(User.CurrentThreadUserID); //fetch list of the grid layouts
+                    GridLastViews = UIUserGridLastViews.GetItems(User.CurrentThreadUserID); //fetch list of the grid layouts
 
                     // Set only after every load above succeeds. An exception in those loads leaves
                     // bLoggedIn false.
@@ -297,7 +297,7 @@ namespace AyaNovaOL
                     if (iColumn.Header.Caption.StartsWith("~"))
                     {
                         String s = iColumn.Header.Caption.Replace("~", "");
-                        iColumn.Header.Caption = fr.GetLocalizedText(s.Replace("_x0020_", " "));
+                        iColumn.Header.Caption = LocaleText.GetLocalizedText(s.Replace("_x0020_", " "));
                     }
                 }
             }
@@ -371,7 +371,7 @@ namespace AyaNovaOL
 
             // The generic "~" text check runs for every control before the type-specific branches.
             if (c.Text.StartsWith("~"))
-                c.Text = fr.GetLocalizedText(c.Text.Replace("~", ""));
+                c.Text = LocaleText.GetLocalizedText(c.Text.Replace("~", ""));
 
             if (c is UltraOptionSet)
             {
@@ -383,7 +383,7 @@ namespace AyaNovaOL
                 {
                     if (li.DisplayText.StartsWith("~"))
                     {
-                        li.DisplayText = fr.GetLocalizedText(li.DisplayText.Replace("~", ""));
+                        li.DisplayText = LocaleText.GetLocalizedText(li.DisplayText.Replace("~", ""));
 
                     }
                 }
@@ -398,12 +398,12 @@ namespace AyaNovaOL
                 {
                     if ((ti.Text != null) && (ti.Text.StartsWith("~")))
                     {
-                        ti.Text = fr.GetLocalizedText(ti.Text.Replace("~", ""));
+                        ti.Text = LocaleText.GetLocalizedText(ti.Text.Replace("~", ""));
                     }
 
                     if ((ti.ToolTipText != null) && (ti.ToolTipText.StartsWith("~")))
                     {
-                        ti.ToolTipText = fr.GetLocalizedText(ti.ToolTipText.Replace("~", ""));
+                        ti.ToolTipText = LocaleText.GetLocalizedText(ti.ToolTipText.Replace("~", ""));
                     }
 
                     // Only one level of drop-down items is translated. Items nested deeper are
@@ -415,11 +415,11 @@ namespace AyaNovaOL
                         {
                             if ((it.Text != null) && (it.Text.StartsWith("~")))
                             {
-                                it.Text = fr.GetLocalizedText(it.Text.Replace("~", ""));
+                                it.Text = LocaleText.GetLocalizedText(it.Text.Replace("~", ""));
                             }
                             if ((it.ToolTipText != null) && (it.ToolTipText.StartsWith("~")))
                             {
-                                it.ToolTipText = fr.GetLocalizedText(it.ToolTipText.Replace("~", ""));
+                                it.ToolTipText = LocaleText.GetLocalizedText(it.ToolTipText.Replace("~", ""));
                             }
 
                         }
@@ -510,9 +510,9 @@ namespace AyaNovaOL
 
             for (int i = 1; i < words.GetLength(0); i++)
             {
-                param[i - 1] = fr.GetLocalizedText(words[i]);
+                param[i - 1] = LocaleText.GetLocalizedText(words[i]);
             }
-            return String.Format(fr.GetLocalizedText(words[0]), param);
+            return String.Format(LocaleText.GetLocalizedText(words[0]), param);
         }
 
         /// <summary>
@@ -618,10 +618,10 @@ namespace AyaNovaOL
         /// <param name="Grid"></param>
         public static void FetchGridLayout(String GridKey, String GridSubKey, UltraGrid Grid)
         {
-            // Views cached at login in fv take precedence over a stored binary layout. In that
+            // Views cached at login in GridLastViews take precedence over a stored binary layout. In that
             // case, every band 0 column is hidden, then only the columns listed in ViewOrder are
             // shown, in row order. A listed column the band lacks is added as an unbound column.
-            if (fv.Contains(GridKey))
+            if (GridLastViews.Contains(GridKey))
             {
                 int vpos = 0;
                 UltraGridBand Band = Grid.DisplayLayout.Bands[0];
@@ -631,7 +631,7 @@ namespace AyaNovaOL
                 }
 
              
-                foreach (DataRow dr in fv[GridKey].ViewOrder.Rows)
+                foreach (DataRow dr in GridLastViews[GridKey].ViewOrder.Rows)
                 {
                     String sColumn = dr["columnname"].ToString();
                     UltraGridColumn gc;
@@ -726,7 +726,7 @@ namespace AyaNovaOL
             // Works on band 1, so the grid must have at least two bands. Unlike FetchGridLayout,
             // this has no frozen state, no CalendarEvents exception, no stored layout fallback and
             // no GridStyler call.
-            if (fv.Contains(GridKey))
+            if (GridLastViews.Contains(GridKey))
             {
                 int vpos = 0;
                 UltraGridBand Band = Grid.DisplayLayout.Bands[1];
@@ -736,7 +736,7 @@ namespace AyaNovaOL
                 }
 
 
-                foreach (DataRow dr in fv[GridKey].ViewOrder.Rows)
+                foreach (DataRow dr in GridLastViews[GridKey].ViewOrder.Rows)
                 {
                     String sColumn = dr["columnname"].ToString();
                     UltraGridColumn gc;
@@ -831,55 +831,55 @@ namespace AyaNovaOL
         public static DialogResult PromptForSave()
         {
             // Button3 is Cancel, so pressing Enter neither saves nor discards.
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText("GENDIALOG.BTNSAVE"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText("GENDIALOG.BTNSAVE"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
             return iReply;
         }
 
         public static DialogResult PromptForBrokenRulesCancelSave()
         {
             // Button2 is No, which is the default answer.
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText("GENDIALOG.GENERALBROKENRULES"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText("GENDIALOG.GENERALBROKENRULES"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
             return iReply;
         }
 
         public static DialogResult PromptForDelete()
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText("MESSAGE.AREYOUSUREDELETE"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText("MESSAGE.AREYOUSUREDELETE"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
             return iReply;
         }
 
         public static DialogResult PromptForDeleteWorkorder()
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText("MESSAGE.AREYOUSUREDELETEWORKORDER"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText("MESSAGE.AREYOUSUREDELETEWORKORDER"), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
             return iReply;
         }
 
         public static DialogResult PromptYesNoCancelFromLocaleKey(string LocaleKey)
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText(LocaleKey), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText(LocaleKey), "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button3);
             return iReply;
         }
         public static DialogResult PromptYesNoFromLocaleKey(string LocaleKey)
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText(LocaleKey), "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText(LocaleKey), "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
             return iReply;
         }
         public static void PromptWithIconOKOnlyFromLocaleKey(string LocaleKey, System.Windows.Forms.MessageBoxIcon ic)
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText(LocaleKey), "", MessageBoxButtons.OK, ic);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText(LocaleKey), "", MessageBoxButtons.OK, ic);
         }
         public static void PromptWithIconOKOnlyFromLocaleKey(string LocaleKey, string sExtraInfo, System.Windows.Forms.MessageBoxIcon ic)
         {
             // The localized text is used as a format string, and sExtraInfo fills its {0}.
-            System.Windows.Forms.MessageBox.Show(String.Format(fr.GetLocalizedText(LocaleKey), sExtraInfo), "", MessageBoxButtons.OK, ic);
+            System.Windows.Forms.MessageBox.Show(String.Format(LocaleText.GetLocalizedText(LocaleKey), sExtraInfo), "", MessageBoxButtons.OK, ic);
         }
         public static void PromptAdministratorOnly()
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText("UIGENERROR.ADMINISTRATORONLYOPERATION"), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText("UIGENERROR.ADMINISTRATORONLYOPERATION"), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         public static void PromptRestricted()
         {
-            DialogResult iReply = System.Windows.Forms.MessageBox.Show(fr.GetLocalizedText("GENDIALOG.CANTDELETECAUSEINUSE"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            DialogResult iReply = System.Windows.Forms.MessageBox.Show(LocaleText.GetLocalizedText("GENDIALOG.CANTDELETECAUSEINUSE"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         #endregion DeletePromptMessageBoxes
 

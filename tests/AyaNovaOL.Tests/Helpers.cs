@@ -96,12 +96,12 @@ namespace AyaNovaOL.Tests
             AyaBizUtils.Initialize();
             AyaBizUtils.Login(user, password);
             User iu = User.GetItem(User.CurrentThreadUserID);
-            Util.fr = LocalizedTextTable.Load(iu.DefaultLanguage);
+            Util.LocaleText = LocalizedTextTable.Load(iu.DefaultLanguage);
             AyaBizUtils.GlobalSettings = null;
             Util.GlobalSettings = AyaBizUtils.GlobalSettings;
             Util.RegionalSettings = Region.GetItem(iu.RegionID);
             AyaBizUtils.RegionalSettings = Util.RegionalSettings;
-            Util.fv = UIUserGridLastViews.GetItems(User.CurrentThreadUserID);
+            Util.GridLastViews = UIUserGridLastViews.GetItems(User.CurrentThreadUserID);
             Util.bLoggedIn = true;
         }
 
