@@ -68,7 +68,7 @@ namespace AyaNovaOL
     public void OnConnection(object application, ext_ConnectMode connectMode,
                              object addInInst, ref Array custom)
         {
-            Util.db(StringTable.Get(1067));
+            Util.dlog(StringTable.Get(1067));
 
             // Null if the host object is not an Outlook Application.
             m_application = application as Application;

@@ -139,10 +139,10 @@ namespace AyaNovaOL
 
         private void btnOptions_Click(Office.CommandBarButton ctrl, ref bool CancelDefault)
         {
-            Util.db("Options");
+            Util.dlog("Options");
             // A failed login ends the click before the options dialog opens.
             if (!Util.Login()) { return; }
-            Util.db("ShowOptions");
+            Util.dlog("ShowOptions");
             Options objOptions = new Options();
             DialogResult dr = objOptions.ShowDialog();
             objOptions.Dispose();

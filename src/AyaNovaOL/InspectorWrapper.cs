@@ -109,11 +109,11 @@ namespace AyaNovaOL
         }
         void Options_Click(Microsoft.Office.Core.CommandBarButton Ctrl, ref bool CancelDefault)
         {
-            Util.db(Dr.AyaNovaOL_auth);
+            Util.dlog(Dr.AyaNovaOL_auth);
             //Authentify here if needed
             if (!AyaNovaOL.Util.Login()) return;
 			
-			Util.db(Dr.AyaNovaOL_optionssettings);
+			Util.dlog(Dr.AyaNovaOL_optionssettings);
 			
 			Options frm = new Options();
 			System.Windows.Forms.DialogResult r = frm.ShowDialog();

@@ -66,7 +66,7 @@ namespace AyaNovaOL
         }//eom
         public static System.Reflection.Assembly currentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            Util.db("UTIL:Entering currentDomain_AssemblyResolve for " + args.Name);
+            Util.dlog("UTIL:Entering currentDomain_AssemblyResolve for " + args.Name);
             //args.Name contains the fullname of the requested assembly
 
             System.Reflection.Assembly[] loadedassemblies = AppDomain.CurrentDomain.GetAssemblies();
@@ -102,7 +102,7 @@ namespace AyaNovaOL
 
         public static bool Login()
         {
-            db("UTIL:Entering Login():This is where the login of ayaclient takes place after acquiring a Connection slot.");
+            dlog("UTIL:Entering Login():This is where the login of ayaclient takes place after acquiring a Connection slot.");
             // Returns at once when already logged in. The language, settings and grid views loaded
             // earlier are kept.
             if (bLoggedIn)
@@ -110,20 +110,20 @@ namespace AyaNovaOL
 
             if (AyaBizUtils.AyaNovaConnectionSetting.UsingDataPortal)
             {
-                db("UTIL:Login():trying serialization workaround");
+                dlog("UTIL:Login():trying serialization workaround");
                 SerializationWorkaround();
             }
 
             //Login to Ayanova
             try
             {
-                db("UTIL:Login():call this.Initialize()");
+                dlog("UTIL:Login():call this.Initialize()");
                 AyaBizUtils.Initialize();
-                db("UTIL:Login():back from this.Initialize()");
+                dlog("UTIL:Login():back from this.Initialize()");
             }
             catch (Exception Ex)
             {
-                db("UTIL:Login():exception in this.Initialize()");
+                dlog("UTIL:Login():exception in this.Initialize()");
 
                 Exception iEx = Ex;
                 // Shows the innermost exception's message and stack trace rather than those of the
@@ -137,7 +137,7 @@ namespace AyaNovaOL
             // IsAuthenticated check after AyaBizUtils.Login reflects only this attempt.
             if (Thread.CurrentPrincipal.Identity.IsAuthenticated)
             {
-                db("UTIL:Login():authenticated identity found, trying logout");
+                dlog("UTIL:Login():authenticated identity found, trying logout");
                 Logout();
             }
 
@@ -156,10 +156,10 @@ namespace AyaNovaOL
                 else
                     dlg = new Login("", "");
 
-                db("UTIL:Login():Show login box");
+                dlog("UTIL:Login():Show login box");
                 DialogResult result = dlg.ShowDialog();
 
-                db("UTIL:Login(): after Show login box");
+                dlog("UTIL:Login(): after Show login box");
                 loggingIn = dlg.LoggingIn;
                 userName = dlg.Username;
                 password = dlg.Password;
@@ -169,14 +169,14 @@ namespace AyaNovaOL
 
             if (loggingIn)
             {
-                db("UTIL:Login() trying AyaBizUtils.Login(userName, password);");
+                dlog("UTIL:Login() trying AyaBizUtils.Login(userName, password);");
                 AyaBizUtils.Login(userName, password);
 
                 // Success is judged from the thread principal, not from a return value of
                 // AyaBizUtils.Login.
                 if (Thread.CurrentPrincipal.Identity.IsAuthenticated)
                 {
-                    db("UTIL:Login() After AyaBizUtils.Login(userName, password); Thread.CurrentPrincipal.Identity.IsAuthenticated is TRUE");
+                    dlog("UTIL:Login() After AyaBizUtils.Login(userName, password); Thread.CurrentPrincipal.Identity.IsAuthenticated is TRUE");
 
                     // The server refuses this build based on its BuildAt timestamp. The session is
                     // logged out so no principal is left behind.
@@ -190,7 +190,7 @@ namespace AyaNovaOL
 
 
                     //Check to see if logged in person is a client or head office account
-                    db("UTIL:Login()  Check to see if logged in person is a client or head office account..");
+                    dlog("UTIL:Login()  Check to see if logged in person is a client or head office account..");
                     User iu = User.GetItem(((BusinessPrincipal)Thread.CurrentPrincipal).ID);
                     if (iu.IsClientOrHeadOfficeAccount)
                     {
@@ -220,14 +220,14 @@ namespace AyaNovaOL
                 }
                 else
                 {
-                    db("UTIL:Login() After AyaBizUtils.Login(userName, password); Thread.CurrentPrincipal.Identity.IsAuthenticated is FALSE");
+                    dlog("UTIL:Login() After AyaBizUtils.Login(userName, password); Thread.CurrentPrincipal.Identity.IsAuthenticated is FALSE");
 
                     DialogResult r = MessageBox.Show("Login failed.");
                     Logout();
                     return false;
                 }
             }
-            db("UTIL:Login() after login cancel");
+            dlog("UTIL:Login() after login cancel");
 
             return false;
         }//eof login
@@ -1130,7 +1130,7 @@ namespace AyaNovaOL
         /// <summary>
         /// Intentionally empty. Calls cost only building their argument string.
         /// </summary>
-        public static void db(string s)
+        public static void dlog(string s)
         {
         }
 
