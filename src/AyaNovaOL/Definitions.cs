@@ -57,9 +57,9 @@ namespace AyaNovaOL
     }
 
     /// <summary>
-    /// Button tags, debug texts and the e-mail text's labels.
+    /// The mail window's button tags, debug texts and the e-mail text's labels.
     /// </summary>
-    internal static class Dr
+    internal static class InspectorStrings
     {
         internal const string AyaNovaOL_auth = "Options: login";
         internal const string AyaNovaOL_optionssettings = "Options: show";

@@ -109,11 +109,11 @@ namespace AyaNovaOL
         }
         void Options_Click(Microsoft.Office.Core.CommandBarButton Ctrl, ref bool CancelDefault)
         {
-            Util.dlog(Dr.AyaNovaOL_auth);
+            Util.dlog(InspectorStrings.AyaNovaOL_auth);
             //Authentify here if needed
             if (!AyaNovaOL.Util.Login()) return;
 			
-			Util.dlog(Dr.AyaNovaOL_optionssettings);
+			Util.dlog(InspectorStrings.AyaNovaOL_optionssettings);
 			
 			Options frm = new Options();
 			System.Windows.Forms.DialogResult r = frm.ShowDialog();
@@ -128,7 +128,7 @@ namespace AyaNovaOL
 
 			// The button's Tag prefix chooses the action. A tag that matches neither prefix does
 			// nothing.
-			if (Ctrl.Tag.StartsWith(Dr.AttachWorkorder))
+			if (Ctrl.Tag.StartsWith(InspectorStrings.AttachWorkorder))
 			{
 				//Work order
 				Guid suggestedID = GetSuggestedClientID();
@@ -143,7 +143,7 @@ namespace AyaNovaOL
 				}
 				frm.Dispose();
 			}
-			else if (Ctrl.Tag.StartsWith(Dr.AttachScheduleMarker))			
+			else if (Ctrl.Tag.StartsWith(InspectorStrings.AttachScheduleMarker))			
 			{
 				//Schedule marker
 				GARRATO.AyaNova.BLL.ScheduleMarker m = GARRATO.AyaNova.BLL.ScheduleMarker.NewItem();
@@ -210,18 +210,18 @@ namespace AyaNovaOL
             StringBuilder output = new StringBuilder();
 
             //Insert sent on
-            output.Append(Dr.EmailSentOn);
+            output.Append(InspectorStrings.EmailSentOn);
             output.Append(Item.SentOn.ToString());
             output.Append("\n");
 
             //Insert involved party addressing
-            output.Append(Dr.Involved);
+            output.Append(InspectorStrings.Involved);
             output.Append(X4UMapi.GetInvolvementString(Item.MAPIOBJECT));
             output.Append("\n");
-            output.Append(Dr.To);
+            output.Append(InspectorStrings.To);
             output.Append(Item.To);
             output.Append("\n");
-            output.Append(Dr.Subject);
+            output.Append(InspectorStrings.Subject);
             output.Append(Item.Subject);
             output.Append("\n");
             output.Append("\n");

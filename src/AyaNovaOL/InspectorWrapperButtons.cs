@@ -47,8 +47,8 @@ namespace AyaNovaOL
 
             popAttach = (CommandBarPopup)bar.Controls.Add(MsoControlType.msoControlPopup, Type.Missing, Type.Missing, Type.Missing, true);
             popAttach.Caption = "Attach to AyaNova";
-            btnAttachWorkorder = AddButton(popAttach.Controls, "New work order", Dr.AttachWorkorder, AttachEmailToAyaNova_Click);
-            btnAttachScheduleMarker = AddButton(popAttach.Controls, "New schedule marker", Dr.AttachScheduleMarker, AttachEmailToAyaNova_Click);
+            btnAttachWorkorder = AddButton(popAttach.Controls, "New work order", InspectorStrings.AttachWorkorder, AttachEmailToAyaNova_Click);
+            btnAttachScheduleMarker = AddButton(popAttach.Controls, "New schedule marker", InspectorStrings.AttachScheduleMarker, AttachEmailToAyaNova_Click);
         }
 
         private static CommandBarButton AddButton(CommandBarControls controls, string caption, string tag, _CommandBarButtonEvents_ClickEventHandler handler)

@@ -25,8 +25,8 @@ namespace AyaNovaOL.Tests
                 MailItem mail = (MailItem)host.Folder(OlDefaultFolders.olFolderInbox).Items.Add(OlItemType.olMailItem);
                 Inspector inspector = host.Outlook.Inspectors.Add(mail);
                 Assert.NotNull(Host.Button(inspector.CommandBars, "Options"));
-                Assert.Equal(AyaNovaOL.Dr.AttachWorkorder, Host.Button(inspector.CommandBars, "New work order").Tag);
-                Assert.Equal(AyaNovaOL.Dr.AttachScheduleMarker, Host.Button(inspector.CommandBars, "New schedule marker").Tag);
+                Assert.Equal(AyaNovaOL.InspectorStrings.AttachWorkorder, Host.Button(inspector.CommandBars, "New work order").Tag);
+                Assert.Equal(AyaNovaOL.InspectorStrings.AttachScheduleMarker, Host.Button(inspector.CommandBars, "New schedule marker").Tag);
                 Assert.Equal(2, host.Wrappers);
 
                 inspector.Display();
