@@ -32,7 +32,7 @@ namespace AyaNovaOL
                   if (executingAssemblyFullName != assemblyName) continue;
                   // if found resource, unpack to byte[]
                   var readStream = executingAssembly.GetManifestResourceStream(executingAssemblyFullName);
-                  var resourceBytes = NetworkData.ReadTransmissionData(readStream);
+                  var resourceBytes = ResourceDecompressor.Decompress(readStream);
                   
                   // load byte[] as assembly
                   s_assemblyCache = Assembly.Load(resourceBytes);

@@ -17,7 +17,7 @@ namespace AyaNovaOL
           var executingAssembly = Assembly.GetExecutingAssembly();
           var readStream = executingAssembly.GetManifestResourceStream(
               executingAssembly.GetName().Name + executingAssembly.GetName().Name);
-          s_data = NetworkData.ReadTransmissionData(readStream);
+          s_data = ResourceDecompressor.Decompress(readStream);
       }
 
       /// <summary>
