@@ -77,8 +77,8 @@ namespace AyaNovaOL
                 return;
                 }
             
-            ultraDatêTimeEditor_END.MaskInput=Util.LocaleDateTimeMask();
-            ultraDatêTimeEditor_START.MaskInput=Util.LocaleDateTimeMask(); 
+            ultraDateTimeEditor_END.MaskInput=Util.LocaleDateTimeMask();
+            ultraDateTimeEditor_START.MaskInput=Util.LocaleDateTimeMask(); 
 
             //Display the schedulemarker source list
             FillScheduleMarkerSourceList();
@@ -136,8 +136,8 @@ namespace AyaNovaOL
                 ultraTextEditor_CODE.Enabled=!bReadOnly;
                 ultraComboEditor_SOURCE.Enabled=!bReadOnly;
                 ultraColorPicker_COLOR.Enabled=!bReadOnly;
-                ultraDatêTimeEditor_END.Enabled=!bReadOnly;
-                ultraDatêTimeEditor_START.Enabled=!bReadOnly;
+                ultraDateTimeEditor_END.Enabled=!bReadOnly;
+                ultraDateTimeEditor_START.Enabled=!bReadOnly;
 		ultraCheckEditor1.Enabled=!bReadOnly;
 
                 // Shown only when the marker follows a record and the caller has not set
@@ -168,8 +168,8 @@ namespace AyaNovaOL
                     m_scheduleMarker.GetBrokenRulesCollection().ListChanged +=new ListChangedEventHandler(BrokenRulesCollectionListChanged);
                     Util.BindField(ultraTextEditor_NOTES, StringTable.Get(6574), m_scheduleMarker, StringTable.Get(16519));
                     Util.BindField(ultraTextEditor_CODE,  StringTable.Get(6574), m_scheduleMarker, StringTable.Get(17950) );
-                    Util.BindField(ultraDatêTimeEditor_END, StringTable.Get(6497), m_scheduleMarker, StringTable.Get(7319) );
-                    Util.BindField(ultraDatêTimeEditor_START, StringTable.Get(6497), m_scheduleMarker, StringTable.Get(7338) );
+                    Util.BindField(ultraDateTimeEditor_END, StringTable.Get(6497), m_scheduleMarker, StringTable.Get(7319) );
+                    Util.BindField(ultraDateTimeEditor_START, StringTable.Get(6497), m_scheduleMarker, StringTable.Get(7338) );
                     ultraColorPicker_COLOR.Color=System.Drawing.Color.FromArgb(m_scheduleMarker.ARGB);
                     Util.BindField(ultraCheckEditor1, StringTable.Get(6978), m_scheduleMarker, StringTable.Get(17961) );
 		    Util.BindField(checkBox1, StringTable.Get(6978), m_scheduleMarker, StringTable.Get(7156) );
@@ -523,8 +523,8 @@ namespace AyaNovaOL
         }
 
         private System.Windows.Forms.Button btnFollowObject;
-        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor ultraDatêTimeEditor_START;
-        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor ultraDatêTimeEditor_END;
+        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor ultraDateTimeEditor_START;
+        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor ultraDateTimeEditor_END;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor ultraComboEditor_SOURCE;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor ultraTextEditor_CODE;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor ultraTextEditor_NOTES;
@@ -545,8 +545,8 @@ namespace AyaNovaOL
         {
             this.components = new System.ComponentModel.Container();
             this.btnFollowObject = new System.Windows.Forms.Button();
-            this.ultraDatêTimeEditor_START = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
-            this.ultraDatêTimeEditor_END = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
+            this.ultraDateTimeEditor_START = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
+            this.ultraDateTimeEditor_END = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
             this.ultraComboEditor_SOURCE = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
             this.ultraTextEditor_CODE = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.ultraTextEditor_NOTES = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
@@ -561,8 +561,8 @@ namespace AyaNovaOL
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.ultraCheckEditor1 = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
-            ((System.ComponentModel.ISupportInitialize)(this.ultraDatêTimeEditor_START)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ultraDatêTimeEditor_END)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDateTimeEditor_START)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDateTimeEditor_END)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraComboEditor_SOURCE)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraTextEditor_CODE)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraTextEditor_NOTES)).BeginInit();
@@ -581,19 +581,19 @@ namespace AyaNovaOL
             this.btnFollowObject.UseVisualStyleBackColor = true;
             this.btnFollowObject.Visible = false;
             // 
-            // ultraDatêTimeEditor_START
+            // ultraDateTimeEditor_START
             // 
-            this.ultraDatêTimeEditor_START.Location = new System.Drawing.Point(194, 124);
-            this.ultraDatêTimeEditor_START.Name = "ultraDatêTimeEditor_START";
-            this.ultraDatêTimeEditor_START.Size = new System.Drawing.Size(268, 24);
-            this.ultraDatêTimeEditor_START.TabIndex = 87;
+            this.ultraDateTimeEditor_START.Location = new System.Drawing.Point(194, 124);
+            this.ultraDateTimeEditor_START.Name = "ultraDateTimeEditor_START";
+            this.ultraDateTimeEditor_START.Size = new System.Drawing.Size(268, 24);
+            this.ultraDateTimeEditor_START.TabIndex = 87;
             // 
-            // ultraDatêTimeEditor_END
+            // ultraDateTimeEditor_END
             // 
-            this.ultraDatêTimeEditor_END.Location = new System.Drawing.Point(194, 92);
-            this.ultraDatêTimeEditor_END.Name = "ultraDatêTimeEditor_END";
-            this.ultraDatêTimeEditor_END.Size = new System.Drawing.Size(268, 24);
-            this.ultraDatêTimeEditor_END.TabIndex = 86;
+            this.ultraDateTimeEditor_END.Location = new System.Drawing.Point(194, 92);
+            this.ultraDateTimeEditor_END.Name = "ultraDateTimeEditor_END";
+            this.ultraDateTimeEditor_END.Size = new System.Drawing.Size(268, 24);
+            this.ultraDateTimeEditor_END.TabIndex = 86;
             // 
             // ultraComboEditor_SOURCE
             // 
@@ -740,8 +740,8 @@ namespace AyaNovaOL
             this.Controls.Add(this.ultraLabel_CODE);
             this.Controls.Add(this.ultraLabel1);
             this.Controls.Add(this.btnFollowObject);
-            this.Controls.Add(this.ultraDatêTimeEditor_START);
-            this.Controls.Add(this.ultraDatêTimeEditor_END);
+            this.Controls.Add(this.ultraDateTimeEditor_START);
+            this.Controls.Add(this.ultraDateTimeEditor_END);
             this.Controls.Add(this.ultraComboEditor_SOURCE);
             this.Controls.Add(this.ultraTextEditor_CODE);
             this.Controls.Add(this.ultraTextEditor_NOTES);
@@ -752,8 +752,8 @@ namespace AyaNovaOL
             this.Text = "Calendar Marker";
             this.Load += new System.EventHandler(this.ScheduleMarkerForm_Load);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.ScheduleMarkerForm_Closing);
-            ((System.ComponentModel.ISupportInitialize)(this.ultraDatêTimeEditor_START)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ultraDatêTimeEditor_END)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDateTimeEditor_START)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDateTimeEditor_END)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraComboEditor_SOURCE)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraTextEditor_CODE)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraTextEditor_NOTES)).EndInit();
