@@ -87,19 +87,16 @@ namespace AyaNovaOL
         {
             // Items are added in this order, the same as the export options, and the first is
             // preselected below.
-            var vt =
+            var dealerItem =
                 cmbVendorType.Items.Add(VendorTypes.Dealer,
                     Util.LocaleText.GetLocalizedText(StringTable.Get(307)));
-            var mfgitem =
-                cmbVendorType.Items.Add(VendorTypes.Manufacturer, Util.LocaleText.GetLocalizedText(StringTable.Get(380)));
-            var suppitem =
-                cmbVendorType.Items.Add(VendorTypes.Leasing, Util.LocaleText.GetLocalizedText(StringTable.Get(443)));
-            var outsideitem =
-                cmbVendorType.Items.Add(VendorTypes.Vendor,
+            cmbVendorType.Items.Add(VendorTypes.Manufacturer, Util.LocaleText.GetLocalizedText(StringTable.Get(380)));
+            cmbVendorType.Items.Add(VendorTypes.Leasing, Util.LocaleText.GetLocalizedText(StringTable.Get(443)));
+            cmbVendorType.Items.Add(VendorTypes.Vendor,
                     Util.LocaleText.GetLocalizedText(StringTable.Get(518)));
-            var insideitem = cmbVendorType.Items.Add(VendorTypes.Shipping,
+            cmbVendorType.Items.Add(VendorTypes.Shipping,
                 Util.LocaleText.GetLocalizedText(StringTable.Get(599)));
-            cmbVendorType.SelectedItem = vt;
+            cmbVendorType.SelectedItem = dealerItem;
             // Runs after the combo is filled.
             Util.Localize(this);
         }
@@ -147,7 +144,7 @@ namespace AyaNovaOL
             this.cmdToClient.Image = global::AyaNovaOL.Properties.Resources.Client32;
             this.cmdToClient.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmdToClient.Location = new System.Drawing.Point(30, 27);
-            this.cmdToClient.Name = "ufxD7xZcPrteiMgJ";
+            this.cmdToClient.Name = "cmdToClient";
             this.cmdToClient.Size = new System.Drawing.Size(169, 59);
             this.cmdToClient.TabIndex = 0;
             this.cmdToClient.Text = "-";
@@ -160,7 +157,7 @@ namespace AyaNovaOL
             this.cmdToInternal.Image = global::AyaNovaOL.Properties.Resources.HeadOffice32;
             this.cmdToInternal.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmdToInternal.Location = new System.Drawing.Point(30, 116);
-            this.cmdToInternal.Name = "ufxZTIzVzvksDhnx";
+            this.cmdToInternal.Name = "cmdToInternal";
             this.cmdToInternal.Size = new System.Drawing.Size(169, 59);
             this.cmdToInternal.TabIndex = 1;
             this.cmdToInternal.Text = "-";
@@ -173,7 +170,7 @@ namespace AyaNovaOL
             this.cmdToVendor.Image = global::AyaNovaOL.Properties.Resources.Vendor32;
             this.cmdToVendor.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.cmdToVendor.Location = new System.Drawing.Point(30, 205);
-            this.cmdToVendor.Name = "ufxC9rv1UMRgcVM0";
+            this.cmdToVendor.Name = "cmdToVendor";
             this.cmdToVendor.Size = new System.Drawing.Size(169, 59);
             this.cmdToVendor.TabIndex = 2;
             this.cmdToVendor.Text = "-";
@@ -185,7 +182,7 @@ namespace AyaNovaOL
             // 
             this.lblVendorType.AutoSize = true;
             this.lblVendorType.Location = new System.Drawing.Point(30, 277);
-            this.lblVendorType.Name = "ufxVkinoseg2uv";
+            this.lblVendorType.Name = "lblVendorType";
             this.lblVendorType.Size = new System.Drawing.Size(153, 14);
             this.lblVendorType.TabIndex = 111;
             this.lblVendorType.Tag = "";
@@ -196,14 +193,14 @@ namespace AyaNovaOL
             // 
             this.cmbVendorType.AllowEmptySelection = false;
             this.cmbVendorType.Location = new System.Drawing.Point(30, 298);
-            this.cmbVendorType.Name = "ufxZfib0Zilalyb";
+            this.cmbVendorType.Name = "cmbVendorType";
             this.cmbVendorType.Size = new System.Drawing.Size(171, 21);
             this.cmbVendorType.TabIndex = 110;
             // 
             // cmdPhoneAddress
             // 
             this.cmdPhoneAddress.Location = new System.Drawing.Point(21, 377);
-            this.cmdPhoneAddress.Name = "ufxTZhddhWqimv4v";
+            this.cmdPhoneAddress.Name = "cmdPhoneAddress";
             this.cmdPhoneAddress.Size = new System.Drawing.Size(189, 23);
             this.cmdPhoneAddress.TabIndex = 112;
             this.cmdPhoneAddress.Text = "-";

@@ -32,10 +32,10 @@ Util.ComboSelectGuid(regionCombo, GARRATO.AyaNova.BLL.Region.DefaultRegionID);
 Util.FillGZComboBoxWithNameIDList(StringTable.Get(1171),zoneCombo,false, Guid.Empty, true);
 Util.FillGZComboBoxWithNameIDList(StringTable.Get(1196),contractCombo, false, Guid.Empty, true);
 Infragistics.Win.ValueListItem dealerItem=vendorTypeCombo.Items.Add(VendorTypes.Dealer, Util.LocaleText.GetLocalizedText(StringTable.Get(307)));
-Infragistics.Win.ValueListItem manufacturerItem=vendorTypeCombo.Items.Add(VendorTypes.Manufacturer, Util.LocaleText.GetLocalizedText(StringTable.Get(380)));
-Infragistics.Win.ValueListItem leasingItem=vendorTypeCombo.Items.Add(VendorTypes.Leasing, Util.LocaleText.GetLocalizedText(StringTable.Get(443)));
-Infragistics.Win.ValueListItem vendorItem=vendorTypeCombo.Items.Add(VendorTypes.Vendor, Util.LocaleText.GetLocalizedText(StringTable.Get(518)));
-Infragistics.Win.ValueListItem shippingItem=vendorTypeCombo.Items.Add(VendorTypes.Shipping, Util.LocaleText.GetLocalizedText(StringTable.Get(599)));
+vendorTypeCombo.Items.Add(VendorTypes.Manufacturer, Util.LocaleText.GetLocalizedText(StringTable.Get(380)));
+vendorTypeCombo.Items.Add(VendorTypes.Leasing, Util.LocaleText.GetLocalizedText(StringTable.Get(443)));
+vendorTypeCombo.Items.Add(VendorTypes.Vendor, Util.LocaleText.GetLocalizedText(StringTable.Get(518)));
+vendorTypeCombo.Items.Add(VendorTypes.Shipping, Util.LocaleText.GetLocalizedText(StringTable.Get(599)));
 // Dealer is preselected so SelectedItem is never null when SaveSettings reads it.
 vendorTypeCombo.SelectedItem=dealerItem;
 // This must run after the combos are filled, since restoring a Guid needs items to select.
