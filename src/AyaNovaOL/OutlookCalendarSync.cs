@@ -42,15 +42,13 @@ namespace AyaNovaOL
         private bool _debug;
         #endregion
 
-        public 
-    #region Constructor
-            OutlookCalendarSync(
-    #endregion
-        Microsoft.Office.Interop.Outlook.Application hostApplication, LocalizedTextTable localTextTable)
+        #region Constructor
+        public OutlookCalendarSync(Microsoft.Office.Interop.Outlook.Application hostApplication, LocalizedTextTable localTextTable)
         {
             _hostApplication = hostApplication;
             _localTextTable = localTextTable;
         }
+        #endregion
 #region Construction Properties
     public LocalizedTextTable LocalTextTable {
             get { return _localTextTable; }
