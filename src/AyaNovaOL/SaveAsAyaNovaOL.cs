@@ -39,7 +39,7 @@ namespace AyaNovaOL
             // list itself, so that list is emptied and refilled with every record of the chosen
             // type.
             if(showingConfig == false)
-                ConfigureDefaultAddressTypes();
+                LoadAllRecordIDs();
 
             //start the save process - iterate over the id's
             foreach (Guid id in m_ids)
@@ -392,7 +392,7 @@ namespace AyaNovaOL
         /// Replaces the id list with every record of the current type. It runs outside the per-id
         /// try in Save, so a failure here reaches the caller.
         /// </summary>
-        private void ConfigureDefaultAddressTypes()
+        private void LoadAllRecordIDs()
         {
             if(m_ids == null)
                 m_ids=new List<Guid>();
