@@ -4,13 +4,13 @@ using System.Windows.Forms;
 
 
 namespace AyaNovaOL {
-	using A = GARRATO.AyaNova.BLL;
+	using BLL = GARRATO.AyaNova.BLL;
 
 	public partial class MsgToWo : System.Windows.Forms.Form {
 
         #region Private Vars
-        private A.RatePickList mWorkorderServicesCollection;
-		private A.UserListScheduleable mScheduledUsersComboDataBindingCollection;
+        private BLL.RatePickList mWorkorderServicesCollection;
+		private BLL.UserListScheduleable mScheduledUsersComboDataBindingCollection;
 		private bool mFormClosingCancel;
 		private bool mBinding;
 		private bool mGridLayoutLoaded;
@@ -91,19 +91,19 @@ namespace AyaNovaOL {
 			// contract's rate list.
 			if (mWorkorder.IsTemplate)
 			{
-				mWorkorderServicesCollection = A.RatePickList.GetListAllActiveRates();
+				mWorkorderServicesCollection = BLL.RatePickList.GetListAllActiveRates();
 			}
 			else
 			{
-				A.Contract c = mWorkorder.ContractResolved();
+				BLL.Contract c = mWorkorder.ContractResolved();
 
 				if (c == null)
-					mWorkorderServicesCollection = A.RatePickList.GetList(true);
+					mWorkorderServicesCollection = BLL.RatePickList.GetList(true);
 				else
-					mWorkorderServicesCollection = A.RatePickList.GetListWithContract(mWorkorder.ContractIDResolved());
+					mWorkorderServicesCollection = BLL.RatePickList.GetListWithContract(mWorkorder.ContractIDResolved());
 			}
 
-			mScheduledUsersComboDataBindingCollection = A.UserListScheduleable.GetList();
+			mScheduledUsersComboDataBindingCollection = BLL.UserListScheduleable.GetList();
 		}
 
         public string EmailText 
@@ -124,7 +124,7 @@ namespace AyaNovaOL {
 			// Guid.Empty or a repeated ID would stop the form loading.
 			d.Add(Guid.Empty, Formatting.ItemNotApplicableString);
 
-			foreach (A.ClientPickList.ClientPickListInfo i in A.ClientPickList.GetList(true))
+			foreach (BLL.ClientPickList.ClientPickListInfo i in BLL.ClientPickList.GetList(true))
 			{
 				d.Add(i.ID, i.Name);
 			}
@@ -135,7 +135,7 @@ namespace AyaNovaOL {
 			cmbClientID.ValueMember = "Key";
 			cmbClientID.DisplayMember = "Value";
 
-			A.GenericNVList nvl = A.GenericNVList.GetList("LU_ClientAgent", "ID", "Name", true, false, false);
+			BLL.GenericNVList nvl = BLL.GenericNVList.GetList("LU_ClientAgent", "ID", "Name", true, false, false);
 			
 			Dictionary<Guid, string> d2 = new Dictionary<Guid, string>();
 			d2.Add(Guid.Empty, Formatting.ItemNotApplicableString);
@@ -153,10 +153,10 @@ namespace AyaNovaOL {
 
 
 			//Service Status
-			A.WorkorderStatusPickList wospl = A.WorkorderStatusPickList.GetList();
+			BLL.WorkorderStatusPickList wospl = BLL.WorkorderStatusPickList.GetList();
 			Dictionary<Guid, string> d3 = new Dictionary<Guid, string>();
 			d3.Add(Guid.Empty, Formatting.ItemNotApplicableString);
-			foreach (A.WorkorderStatusPickList.WorkorderStatusPickListInfo i in wospl)
+			foreach (BLL.WorkorderStatusPickList.WorkorderStatusPickListInfo i in wospl)
 			{
 				d3.Add(i.ID, i.Name);
 			}
@@ -168,7 +168,7 @@ namespace AyaNovaOL {
 			//Error State
 			Dictionary<Guid, string> d3b = new Dictionary<Guid, string>();
 			d3b.Add(Guid.Empty, Formatting.ItemNotApplicableString);
-			foreach (A.WorkorderStatusPickList.WorkorderStatusPickListInfo i in wospl)
+			foreach (BLL.WorkorderStatusPickList.WorkorderStatusPickListInfo i in wospl)
 			{
 				d3b.Add(i.ID, i.Name);
 			}
@@ -179,10 +179,10 @@ namespace AyaNovaOL {
 
 
             //Priority
-            A.PriorityPickList pp = A.PriorityPickList.GetList();
+            BLL.PriorityPickList pp = BLL.PriorityPickList.GetList();
 			Dictionary<Guid, string> d4 = new Dictionary<Guid, string>();
 			d4.Add(Guid.Empty, Formatting.ItemNotApplicableString);
-			foreach (A.PriorityPickList.PriorityPickListInfo i in pp)
+			foreach (BLL.PriorityPickList.PriorityPickListInfo i in pp)
 			{
 				d4.Add(i.ID, i.Name);
 			}
@@ -192,10 +192,10 @@ namespace AyaNovaOL {
 			cmbPriority.DisplayMember = "Value";
 
             //WO type 
-            A.WorkorderItemTypePickList wotpl = A.WorkorderItemTypePickList.GetList();
+            BLL.WorkorderItemTypePickList wotpl = BLL.WorkorderItemTypePickList.GetList();
             Dictionary<Guid, string> d5 = new Dictionary<Guid, string>();
             d5.Add(Guid.Empty, Formatting.ItemNotApplicableString);
-            foreach (A.WorkorderItemTypePickList.WorkorderItemTypePickListInfo i in wotpl)
+            foreach (BLL.WorkorderItemTypePickList.WorkorderItemTypePickListInfo i in wotpl)
             {
                 d5.Add(i.ID, i.Name);
             }
@@ -206,10 +206,10 @@ namespace AyaNovaOL {
 
 
             //unit related combo based on client
-            A.UnitPickList upl = A.UnitPickList.GetListByClient(mWorkorder.ClientID);
+            BLL.UnitPickList upl = BLL.UnitPickList.GetListByClient(mWorkorder.ClientID);
             Dictionary<Guid, string> d6 = new Dictionary<Guid, string>();
             d6.Add(Guid.Empty, Formatting.ItemNotApplicableString);
-            foreach (A.UnitPickList.UnitPickListInfo u in upl)
+            foreach (BLL.UnitPickList.UnitPickListInfo u in upl)
             {
                 d6.Add(u.ID, u.UnitName());
             }
@@ -219,7 +219,7 @@ namespace AyaNovaOL {
             cmbClientUnitID.DisplayMember = "Value";
 
             //Terms/conditions
-            A.GenericNVList tc = A.GenericNVList.GetList("LU_ClientAgent", "ID", "Name", true, false, false);
+            BLL.GenericNVList tc = BLL.GenericNVList.GetList("LU_ClientAgent", "ID", "Name", true, false, false);
 
             Dictionary<Guid, string> d7 = new Dictionary<Guid, string>();
             d7.Add(Guid.Empty, Formatting.ItemNotApplicableString);
@@ -334,13 +334,13 @@ namespace AyaNovaOL {
         #endregion
 
 
-		private A.Workorder mCurrentWorkorder;
-		private A.WorkorderItem mCurrentWorkorderItem;
+		private BLL.Workorder mCurrentWorkorder;
+		private BLL.WorkorderItem mCurrentWorkorderItem;
 		/// <summary>
 		/// Both mWorkorder and mWorkorderItem must be set before the form is shown, because
 		/// Form_Load and the bindings use them without checks.
 		/// </summary>
-		public A.Workorder mWorkorder
+		public BLL.Workorder mWorkorder
 		{
 			get
 			{
@@ -351,7 +351,7 @@ namespace AyaNovaOL {
 				mCurrentWorkorder = value;
 			}
 		}
-		public A.WorkorderItem mWorkorderItem
+		public BLL.WorkorderItem mWorkorderItem
 		{
 			get
 			{
@@ -405,10 +405,10 @@ namespace AyaNovaOL {
 
 			
 			vlWorkorderServices.ValueListItems.Add(Guid.Empty, Formatting.ItemNotApplicableString);
-			foreach (A.RatePickList.RatePickListInfo l in mWorkorderServicesCollection)
+			foreach (BLL.RatePickList.RatePickListInfo l in mWorkorderServicesCollection)
 			{
                 // Only selectable labor rates are offered for new picks.
-                if (!l.Selectable || l.RateType != A.RateTypes.Labor)
+                if (!l.Selectable || l.RateType != BLL.RateTypes.Labor)
                     continue;
                 vlWorkorderServices.ValueListItems.Add(l.ID, l.Name);
 			}
@@ -416,9 +416,9 @@ namespace AyaNovaOL {
 
             //ADD ON ANY MISSING VALUES AS INVALID ITEMS TO THE LIST
             //this way they are visible and selectable (so the user can fix)
-            foreach (A.WorkorderItem i in mWorkorder.WorkorderItems)
+            foreach (BLL.WorkorderItem i in mWorkorder.WorkorderItems)
             {
-                foreach (A.WorkorderItemScheduledUser u in i.ScheduledUsers)
+                foreach (BLL.WorkorderItemScheduledUser u in i.ScheduledUsers)
                 {
                     Infragistics.Win.ValueListItem valueItem = vlWorkorderServices.FindByDataValue(u.ServiceRateID);
                     if (valueItem == null)
@@ -509,7 +509,7 @@ namespace AyaNovaOL {
 			Infragistics.Win.ValueList vlServices = new Infragistics.Win.ValueList();
 			// Guid.Empty is the "no selection" entry, so rows with no user still match an item.
 			vlServices.ValueListItems.Add(Guid.Empty, Util.NoSelectionString);
-			foreach (A.UserListScheduleable.UserListScheduleableInfo u in mScheduledUsersComboDataBindingCollection)
+			foreach (BLL.UserListScheduleable.UserListScheduleableInfo u in mScheduledUsersComboDataBindingCollection)
 			{
 				// Inactive users are not offered for new picks.
 				if (u.Active == false)
@@ -521,14 +521,14 @@ namespace AyaNovaOL {
 
 			//ADD ON ANY MISSING VALUES AS INVALID ITEMS TO THE LIST
 			//this way they are visible and selectable (so the user can fix)
-			foreach (A.WorkorderItem i in mWorkorder.WorkorderItems)
+			foreach (BLL.WorkorderItem i in mWorkorder.WorkorderItems)
 			{
-				foreach (A.WorkorderItemScheduledUser u in i.ScheduledUsers)
+				foreach (BLL.WorkorderItemScheduledUser u in i.ScheduledUsers)
 				{
 					Infragistics.Win.ValueListItem valueItem = vlServices.FindByDataValue(u.UserID);
 					if (valueItem == null)
 					{
-						foreach (A.UserListScheduleable.UserListScheduleableInfo li in mScheduledUsersComboDataBindingCollection)
+						foreach (BLL.UserListScheduleable.UserListScheduleableInfo li in mScheduledUsersComboDataBindingCollection)
 						{
 							if (li.ID == u.UserID)
 							{
@@ -566,7 +566,7 @@ namespace AyaNovaOL {
 
             // The row is added through the business collection with its parent item, so it takes
             // part in validation and saving. The grid then shows it through binding.
-            A.WorkorderItemScheduledUser newRowObject = mWorkorderItem.ScheduledUsers.Add(mWorkorderItem);
+            BLL.WorkorderItemScheduledUser newRowObject = mWorkorderItem.ScheduledUsers.Add(mWorkorderItem);
             e.Cancel = true; //don't allow the grid to insert a row since we already did this with the collection
 
         }
