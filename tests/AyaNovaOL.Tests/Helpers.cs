@@ -88,8 +88,8 @@ namespace AyaNovaOL.Tests
         }
 
         /// <summary>
-        /// What Util.Login sets after the licence gate, for a user of the stand-in server: tests
-        /// of a job begin behind the gate.
+        /// What Util.Login sets after the licence gate, for a user of the stand-in server: the
+        /// tests begin behind the gate.
         /// </summary>
         public static void LogIn(string user, string password)
         {

@@ -3,7 +3,7 @@ using System.Drawing;
 namespace AyaNovaOL.Properties
 {
     /// <summary>
-    /// The add-in's pictures. The first commit does not hold them, so each is a blank placeholder
+    /// The add-in's pictures. The source does not hold them, so each is a blank placeholder
     /// of its size.
     /// </summary>
     internal class Resources
