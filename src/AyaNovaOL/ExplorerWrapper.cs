@@ -308,11 +308,11 @@ namespace AyaNovaOL
                     }
                     else
                     {
-                        OutlookCalendarSync objBusy = new OutlookCalendarSync(this.Parent.Application, Util.LocaleText);
+                        OutlookCalendarSync objSync = new OutlookCalendarSync(this.Parent.Application, Util.LocaleText);
                         try
                         {
                             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                            objBusy.SyncAppointments(false);
+                            objSync.SyncAppointments(false);
                             Cursor.Current = Cursors.Default;
                             Util.d("btnImportSelectedContact_Click");
                         }

@@ -304,11 +304,11 @@ namespace AyaNovaOL
             }
         }
 
-        private bool doContact(ContactItem oApptItem)
+        private bool doContact(ContactItem ci)
         {
-            string AyaNovaObjectName = oApptItem.CompanyName;
+            string AyaNovaObjectName = ci.CompanyName;
             if (String.IsNullOrEmpty(AyaNovaObjectName))
-                AyaNovaObjectName = oApptItem.FullName;
+                AyaNovaObjectName = ci.FullName;
 
             if (String.IsNullOrEmpty(AyaNovaObjectName))
                 return false;
@@ -325,17 +325,17 @@ namespace AyaNovaOL
                         c.ContractExpires = DateTime.Now.AddYears(1);
                         c.ContactNotes = "Created new client by outlook export on " + DateTime.Now.ToString();
                     }
-                    c.Email = getEmailAddress(oApptItem);
-                    c.Notes = toString(oApptItem.Body);
-                    c.Phone1 = getPhoneNumber(RootObjectTypes.Client, 1, oApptItem);
-                    c.Phone2 = getPhoneNumber(RootObjectTypes.Client, 2, oApptItem);
-                    c.Phone3 = getPhoneNumber(RootObjectTypes.Client, 3, oApptItem);
-                    c.Phone4 = getPhoneNumber(RootObjectTypes.Client, 4, oApptItem);
-                    c.Phone5 = getPhoneNumber(RootObjectTypes.Client, 5, oApptItem);
-                    setAddress(AddressTypes.Physical, c.GoToAddress, oApptItem);
-                    setAddress(AddressTypes.Delivery, c.MailToAddress, oApptItem);
-                    c.Contact = toString(oApptItem.FullName);
-                    c.WebAddress = toString(oApptItem.WebPage);
+                    c.Email = getEmailAddress(ci);
+                    c.Notes = toString(ci.Body);
+                    c.Phone1 = getPhoneNumber(RootObjectTypes.Client, 1, ci);
+                    c.Phone2 = getPhoneNumber(RootObjectTypes.Client, 2, ci);
+                    c.Phone3 = getPhoneNumber(RootObjectTypes.Client, 3, ci);
+                    c.Phone4 = getPhoneNumber(RootObjectTypes.Client, 4, ci);
+                    c.Phone5 = getPhoneNumber(RootObjectTypes.Client, 5, ci);
+                    setAddress(AddressTypes.Physical, c.GoToAddress, ci);
+                    setAddress(AddressTypes.Delivery, c.MailToAddress, ci);
+                    c.Contact = toString(ci.FullName);
+                    c.WebAddress = toString(ci.WebPage);
 
                     if (c.IsSavable)
                         c.Save();
@@ -356,17 +356,17 @@ namespace AyaNovaOL
                         ho.ContractExpires = DateTime.Now.AddYears(1);
                         ho.ContactNotes = "Created new client by outlook export on " + DateTime.Now.ToString();
                     }
-                    ho.Email = getEmailAddress(oApptItem);
-                    ho.Notes = toString(oApptItem.Body);
-                    ho.Phone1 = getPhoneNumber(RootObjectTypes.HeadOffice, 1, oApptItem);
-                    ho.Phone2 = getPhoneNumber(RootObjectTypes.HeadOffice, 2, oApptItem);
-                    ho.Phone3 = getPhoneNumber(RootObjectTypes.HeadOffice, 3, oApptItem);
-                    ho.Phone4 = getPhoneNumber(RootObjectTypes.HeadOffice, 4, oApptItem);
-                    ho.Phone5 = getPhoneNumber(RootObjectTypes.HeadOffice, 5, oApptItem);
-                    setAddress(AddressTypes.Physical, ho.GoToAddress, oApptItem);
-                    setAddress(AddressTypes.Delivery, ho.MailToAddress, oApptItem);
-                    ho.Contact = toString(oApptItem.FullName);
-                    ho.WebAddress = toString(oApptItem.WebPage);
+                    ho.Email = getEmailAddress(ci);
+                    ho.Notes = toString(ci.Body);
+                    ho.Phone1 = getPhoneNumber(RootObjectTypes.HeadOffice, 1, ci);
+                    ho.Phone2 = getPhoneNumber(RootObjectTypes.HeadOffice, 2, ci);
+                    ho.Phone3 = getPhoneNumber(RootObjectTypes.HeadOffice, 3, ci);
+                    ho.Phone4 = getPhoneNumber(RootObjectTypes.HeadOffice, 4, ci);
+                    ho.Phone5 = getPhoneNumber(RootObjectTypes.HeadOffice, 5, ci);
+                    setAddress(AddressTypes.Physical, ho.GoToAddress, ci);
+                    setAddress(AddressTypes.Delivery, ho.MailToAddress, ci);
+                    ho.Contact = toString(ci.FullName);
+                    ho.WebAddress = toString(ci.WebPage);
 
                     if (ho.IsSavable)
                         ho.Save();
@@ -384,17 +384,17 @@ namespace AyaNovaOL
                     if (v.IsNew)                        
                         v.ContactNotes = "Created new client by outlook export on " + DateTime.Now.ToString();
                         
-                    v.Email = getEmailAddress(oApptItem);
-                    v.Notes = toString(oApptItem.Body);
-                    v.Phone1 = getPhoneNumber(RootObjectTypes.Vendor, 1, oApptItem);
-                    v.Phone2 = getPhoneNumber(RootObjectTypes.Vendor, 2, oApptItem);
-                    v.Phone3 = getPhoneNumber(RootObjectTypes.Vendor, 3, oApptItem);
-                    v.Phone4 = getPhoneNumber(RootObjectTypes.Vendor, 4, oApptItem);
-                    v.Phone5 = getPhoneNumber(RootObjectTypes.Vendor, 5, oApptItem);
-                    setAddress(AddressTypes.Physical, v.GoToAddress, oApptItem);
-                    setAddress(AddressTypes.Delivery, v.MailToAddress, oApptItem);
-                    v.Contact = toString(oApptItem.FullName);
-                    v.WebAddress = toString(oApptItem.WebPage);
+                    v.Email = getEmailAddress(ci);
+                    v.Notes = toString(ci.Body);
+                    v.Phone1 = getPhoneNumber(RootObjectTypes.Vendor, 1, ci);
+                    v.Phone2 = getPhoneNumber(RootObjectTypes.Vendor, 2, ci);
+                    v.Phone3 = getPhoneNumber(RootObjectTypes.Vendor, 3, ci);
+                    v.Phone4 = getPhoneNumber(RootObjectTypes.Vendor, 4, ci);
+                    v.Phone5 = getPhoneNumber(RootObjectTypes.Vendor, 5, ci);
+                    setAddress(AddressTypes.Physical, v.GoToAddress, ci);
+                    setAddress(AddressTypes.Delivery, v.MailToAddress, ci);
+                    v.Contact = toString(ci.FullName);
+                    v.WebAddress = toString(ci.WebPage);
 
                     if (v.IsSavable)
                         v.Save();
