@@ -15,22 +15,22 @@ namespace AyaNovaOL
 
         private void InitializeComponent()
         {
-            this.chkXMLHeader = new System.Windows.Forms.CheckBox();
+            this.chkIncludeEmailHeader = new System.Windows.Forms.CheckBox();
             this.btnOK = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.btnEmailAdderIcon = new System.Windows.Forms.Button();
+            this.btnMapPhoneAddress = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // chkXMLHeader
+            // chkIncludeEmailHeader
             // 
-            this.chkXMLHeader.AutoSize = true;
-            this.chkXMLHeader.Location = new System.Drawing.Point(16, 28);
-            this.chkXMLHeader.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.chkXMLHeader.Name = "chkXMLHeader";
-            this.chkXMLHeader.Size = new System.Drawing.Size(222, 21);
-            this.chkXMLHeader.TabIndex = 0;
-            this.chkXMLHeader.Text = "Include email header";
-            this.chkXMLHeader.UseVisualStyleBackColor = true;
+            this.chkIncludeEmailHeader.AutoSize = true;
+            this.chkIncludeEmailHeader.Location = new System.Drawing.Point(16, 28);
+            this.chkIncludeEmailHeader.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.chkIncludeEmailHeader.Name = "chkIncludeEmailHeader";
+            this.chkIncludeEmailHeader.Size = new System.Drawing.Size(222, 21);
+            this.chkIncludeEmailHeader.TabIndex = 0;
+            this.chkIncludeEmailHeader.Text = "Include email header";
+            this.chkIncludeEmailHeader.UseVisualStyleBackColor = true;
             // 
             // btnOK
             // 
@@ -57,26 +57,26 @@ namespace AyaNovaOL
             this.btnCancel.TabIndex = 98;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // btnEmailAdderIcon
+            // btnMapPhoneAddress
             // 
-            this.btnEmailAdderIcon.Location = new System.Drawing.Point(16, 82);
-            this.btnEmailAdderIcon.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-            this.btnEmailAdderIcon.Name = "btnEmailAdderIcon";
-            this.btnEmailAdderIcon.Size = new System.Drawing.Size(252, 28);
-            this.btnEmailAdderIcon.TabIndex = 100;
-            this.btnEmailAdderIcon.Text = "Map phone and address fields";
-            this.btnEmailAdderIcon.UseVisualStyleBackColor = true;
-            this.btnEmailAdderIcon.Click += new System.EventHandler(this.btnEmailAdderIcon_Click);
+            this.btnMapPhoneAddress.Location = new System.Drawing.Point(16, 82);
+            this.btnMapPhoneAddress.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.btnMapPhoneAddress.Name = "btnMapPhoneAddress";
+            this.btnMapPhoneAddress.Size = new System.Drawing.Size(252, 28);
+            this.btnMapPhoneAddress.TabIndex = 100;
+            this.btnMapPhoneAddress.Text = "Map phone and address fields";
+            this.btnMapPhoneAddress.UseVisualStyleBackColor = true;
+            this.btnMapPhoneAddress.Click += new System.EventHandler(this.btnMapPhoneAddress_Click);
             // 
             // Options
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(343, 219);
-            this.Controls.Add(this.btnEmailAdderIcon);
+            this.Controls.Add(this.btnMapPhoneAddress);
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.chkXMLHeader);
+            this.Controls.Add(this.chkIncludeEmailHeader);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
             this.Name = "Options";
@@ -86,9 +86,9 @@ namespace AyaNovaOL
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.CheckBox chkXMLHeader;
+        private System.Windows.Forms.CheckBox chkIncludeEmailHeader;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button btnEmailAdderIcon;
+        private System.Windows.Forms.Button btnMapPhoneAddress;
     }
 }

@@ -12,7 +12,7 @@ namespace AyaNovaOL
 
         private void Options_Load(object sender, EventArgs e)
         {
-            this.chkXMLHeader.Checked = Properties.Settings.Default.IncludeEmailHeader;
+            this.chkIncludeEmailHeader.Checked = Properties.Settings.Default.IncludeEmailHeader;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -26,12 +26,12 @@ namespace AyaNovaOL
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            Properties.Settings.Default.IncludeEmailHeader = this.chkXMLHeader.Checked;
+            Properties.Settings.Default.IncludeEmailHeader = this.chkIncludeEmailHeader.Checked;
             Properties.Settings.Default.Save();
             this.Close();
         }
 
-        private void btnEmailAdderIcon_Click(object sender, EventArgs e)
+        private void btnMapPhoneAddress_Click(object sender, EventArgs e)
         {
             MapPhoneAddress objMapPhoneAddress = new MapPhoneAddress();
             DialogResult dr = objMapPhoneAddress.ShowDialog();

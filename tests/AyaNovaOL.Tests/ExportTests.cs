@@ -190,7 +190,7 @@ namespace AyaNovaOL.Tests
 
                 bool headOffice = false;
                 using (new Dialogs(
-                    f => { Dialogs.ClickNamed(f, "btnEmailAdderIcon"); Dialogs.ClickNamed(f, "btnCancel"); },
+                    f => { Dialogs.ClickNamed(f, "btnMapPhoneAddress"); Dialogs.ClickNamed(f, "btnCancel"); },
                     f => { headOffice = Dialogs.Control<RadioButton>(f, "_rbnHeadOffice").Checked; Dialogs.ClickNamed(f, "_btnCancel"); }))
                     Host.Button(host.Explorer.CommandBars, "Options").Execute();
                 Assert.True(headOffice);

@@ -53,16 +53,16 @@ namespace AyaNovaOL.Tests
                 Microsoft.Office.Core.CommandBarButton options = Host.Button(host.Explorer.CommandBars, "Options");
 
                 bool shown = true;
-                using (new Dialogs(f => { CheckBox box = Dialogs.Control<CheckBox>(f, "chkXMLHeader"); shown = box.Checked; box.Checked = true; Dialogs.ClickNamed(f, "btnCancel"); }))
+                using (new Dialogs(f => { CheckBox box = Dialogs.Control<CheckBox>(f, "chkIncludeEmailHeader"); shown = box.Checked; box.Checked = true; Dialogs.ClickNamed(f, "btnCancel"); }))
                     options.Execute();
                 Assert.False(shown);
                 Assert.False(Properties.Settings.Default.IncludeEmailHeader);
 
-                using (new Dialogs(f => { Dialogs.Control<CheckBox>(f, "chkXMLHeader").Checked = true; Dialogs.ClickNamed(f, "btnOK"); }))
+                using (new Dialogs(f => { Dialogs.Control<CheckBox>(f, "chkIncludeEmailHeader").Checked = true; Dialogs.ClickNamed(f, "btnOK"); }))
                     options.Execute();
                 Assert.True(Properties.Settings.Default.IncludeEmailHeader);
 
-                using (new Dialogs(f => { shown = Dialogs.Control<CheckBox>(f, "chkXMLHeader").Checked; Dialogs.ClickNamed(f, "btnCancel"); }))
+                using (new Dialogs(f => { shown = Dialogs.Control<CheckBox>(f, "chkIncludeEmailHeader").Checked; Dialogs.ClickNamed(f, "btnCancel"); }))
                     options.Execute();
                 Assert.True(shown);
             }
@@ -81,7 +81,7 @@ namespace AyaNovaOL.Tests
 
                 object headOfficeShown = null, clientShown = null;
                 using (new Dialogs(
-                    f => { Dialogs.ClickNamed(f, "btnEmailAdderIcon"); Dialogs.ClickNamed(f, "btnCancel"); },
+                    f => { Dialogs.ClickNamed(f, "btnMapPhoneAddress"); Dialogs.ClickNamed(f, "btnCancel"); },
                     f =>
                     {
                         GZUltraComboEditor phone1 = Dialogs.Control<GZUltraComboEditor>(f, "_cboPhone1");
