@@ -30,7 +30,7 @@ namespace AyaNovaOL
         /// Open wrappers keyed by their ID. Holding them here keeps each wrapper referenced until
         /// its Closed event removes it.
         /// </summary>
-        private Dictionary<Guid, WrapperClass> m_inspector_contacts;
+        private Dictionary<Guid, WrapperClass> m_wrappers;
 
         #endregion
 
@@ -138,11 +138,11 @@ namespace AyaNovaOL
 
         void explorer_wrapped(Explorer explorer)
         {
-            var explorer_contact = new ExplorerWrapper(explorer);
-            explorer_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
+            var explorer_wrapper = new ExplorerWrapper(explorer);
+            explorer_wrapper.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
             // Assigning through the indexer replaces an entry with the same ID instead of throwing
             // as Add would.
-            m_inspector_contacts[explorer_contact.WrapperId] = explorer_contact;
+            m_wrappers[explorer_wrapper.WrapperId] = explorer_wrapper;
 
         }
 
@@ -151,9 +151,9 @@ namespace AyaNovaOL
             // Only windows showing a mail item are wrapped; other item types are ignored.
             if (Inspector.CurrentItem is MailItem)
             {
-                var inspector_contact = new InspectorWrapper(Inspector);
-                inspector_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
-                m_inspector_contacts[inspector_contact.WrapperId] = inspector_contact;
+                var inspector_wrapper = new InspectorWrapper(Inspector);
+                inspector_wrapper.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
+                m_wrappers[inspector_wrapper.WrapperId] = inspector_wrapper;
             }
         }
         /// <summary>
@@ -163,9 +163,9 @@ namespace AyaNovaOL
         {
             if (Inspector.CurrentItem is MailItem)
             {
-                var inspector_contact = new InspectorWrapper(Inspector);
-                inspector_contact.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
-                m_inspector_contacts[inspector_contact.WrapperId] = inspector_contact;
+                var inspector_wrapper = new InspectorWrapper(Inspector);
+                inspector_wrapper.WrapperClosed+=new WrapperClosedDelegate(wrapper_closed);            
+                m_wrappers[inspector_wrapper.WrapperId] = inspector_wrapper;
             }
         }
 
@@ -174,7 +174,7 @@ namespace AyaNovaOL
         /// </summary>
         void wrapper_closed(Guid ID)
         {
-            m_inspector_contacts.Remove(ID);
+            m_wrappers.Remove(ID);
         }
 
     }

@@ -27,7 +27,7 @@ namespace AyaNovaOL
                 s_resolverInitialized = true;
             }
 
-            m_inspector_contacts = new Dictionary<Guid, WrapperClass>();
+            m_wrappers = new Dictionary<Guid, WrapperClass>();
             m_explorers = m_application.Explorers;
             m_inspectors = m_application.Inspectors;
 

@@ -76,7 +76,7 @@ namespace AyaNovaOL.Tests
 
         public int Wrappers
         {
-            get { return ((System.Collections.IDictionary)typeof(Connect).GetField("m_inspector_contacts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AddIn)).Count; }
+            get { return ((System.Collections.IDictionary)typeof(Connect).GetField("m_wrappers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AddIn)).Count; }
         }
 
         public void Dispose()
