@@ -189,8 +189,8 @@ namespace AyaNovaOL
             }
             if (!string.IsNullOrEmpty(strClientID))
             {
-                GenericNVList materialTypeList = GenericNVList.GetList(DataListDefinitions.clientV7ListKEY, DataListDefinitions.nameColumn, DataListDefinitions.idColumn, true, true, true);
-                foreach (System.Collections.DictionaryEntry de in ((CSLA.NameValueList)materialTypeList).BindableList)
+                GenericNVList clientList = GenericNVList.GetList(DataListDefinitions.clientV7ListKEY, DataListDefinitions.nameColumn, DataListDefinitions.idColumn, true, true, true);
+                foreach (System.Collections.DictionaryEntry de in ((CSLA.NameValueList)clientList).BindableList)
                 {
                     // The first client whose name matches, ignoring case, wins. Its key must parse
                     // as a Guid, or the constructor throws.
